@@ -1,0 +1,211 @@
+// One run of the game as a player drives it: starts the engine stand-in on a data folder, turns typed commands
+// into frames, touches, keys and button clicks, and prints what the screen shows. Tests drive the same class.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+namespace Host
+{
+    public class Session
+    {
+        public const string Help =
+@"wait S                 run S seconds of frames
+frames N               run N frames
+key escape             press Escape (the Android back button)
+swipe up|down|left|right
+tap                    touch the middle of the screen
+click [OBJECT.]METHOD [INT]   press a button: call that public method (on UI_Manager_Script by default)
+type TEXT              type into the open input field
+pause on|off           the app goes to the background and comes back
+show                   print what the screen shows
+help                   this list
+quit                   leave";
+
+        readonly TextWriter m_Out;
+        HashSet<string> m_Shown = new HashSet<string>();
+        int m_Scene = -1;
+
+        public bool Ended { get; private set; }
+
+        public Session(TextWriter output)
+        {
+            m_Out = output;
+        }
+
+        public void Start(string dataDir, int seed)
+        {
+            Engine.Reset();
+            if (dataDir != null) Application.persistentDataPath = Path.GetFullPath(dataDir);
+            PlayerPrefs.Reload();
+            UnityEngine.Random.InitState(seed);
+            Scenes.Register();
+            Engine.LoadScene(0);
+            Report();
+        }
+
+        public void Frames(int count)
+        {
+            for (int i = 0; i < count && !Ended; i++)
+            {
+                Engine.Frame();
+                Report();
+                if (Engine.QuitRequested) Ended = true;
+            }
+        }
+
+        public void Wait(float seconds)
+        {
+            Frames((int)Math.Round(seconds / Engine.FrameTime));
+        }
+
+        /// <summary>Prints a scene change and the placeholders that appeared or went away in the last frame.</summary>
+        void Report()
+        {
+            string at = string.Format("  [{0:0.00}s]", Time.unscaledTime);
+            if (Engine.LoadedScene != m_Scene)
+            {
+                m_Scene = Engine.LoadedScene;
+                m_Shown.Clear();
+                m_Out.WriteLine(at + " scene " + m_Scene + " loaded");
+            }
+            HashSet<string> now = new HashSet<string>(Visible());
+            List<string> shown = now.Where(n => !m_Shown.Contains(n)).ToList();
+            List<string> hidden = m_Shown.Where(n => !now.Contains(n)).ToList();
+            if (shown.Count > 0) m_Out.WriteLine(at + " shown: " + string.Join(", ", shown));
+            if (hidden.Count > 0) m_Out.WriteLine(at + " hidden: " + string.Join(", ", hidden));
+            m_Shown = now;
+        }
+
+        static IEnumerable<string> Visible()
+        {
+            foreach (GameObject go in Inspector.Placeholders)
+            {
+                if (go && go.activeInHierarchy) yield return go.name;
+            }
+        }
+
+        public void Execute(string line)
+        {
+            string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return;
+            string rest = words.Length > 1 ? words[1].Trim() : "";
+            switch (words[0])
+            {
+                case "wait":
+                    Wait(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
+                    break;
+                case "frames":
+                    Frames(int.Parse(rest));
+                    break;
+                case "key":
+                    Input.Enqueue(null, KeyCode.Escape);
+                    Frames(1);
+                    break;
+                case "tap":
+                    Gesture(Vector2.zero, 1);
+                    break;
+                case "swipe":
+                    Vector2 dir = rest == "up" ? new Vector2(0, 1) : rest == "down" ? new Vector2(0, -1) : rest == "left" ? new Vector2(-1, 0) : new Vector2(1, 0);
+                    Gesture(dir * 80f, 6);
+                    break;
+                case "click":
+                    Click(rest);
+                    break;
+                case "type":
+                    foreach (InputField field in Object.FindObjectsOfType<InputField>()) field.text = rest;
+                    break;
+                case "pause":
+                    Engine.SendToAll("OnApplicationPause", rest == "on");
+                    Frames(1);
+                    break;
+                case "show":
+                    Show();
+                    break;
+                case "help":
+                    m_Out.WriteLine(Help);
+                    break;
+                case "quit":
+                    Ended = true;
+                    break;
+                default:
+                    m_Out.WriteLine("unknown command; `help` lists them");
+                    break;
+            }
+        }
+
+        /// <summary>A finger down in the middle of the screen, moved by step for the given frames, then lifted.</summary>
+        void Gesture(Vector2 step, int moves)
+        {
+            Vector2 pos = new Vector2(Screen.width * 0.5f, Screen.height * 0.5f);
+            Input.Enqueue(new[] { new Touch { position = pos, phase = TouchPhase.Began } });
+            for (int i = 0; i < moves; i++)
+            {
+                pos += step;
+                Input.Enqueue(new[] { new Touch { position = pos, deltaPosition = step, phase = TouchPhase.Moved } });
+            }
+            Input.Enqueue(new[] { new Touch { position = pos, phase = TouchPhase.Ended } });
+            Frames(moves + 2);
+        }
+
+        /// <summary>What a Button's onClick does: calls the public method on the scripts of the named object.</summary>
+        public void Click(string spec)
+        {
+            string[] parts = spec.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0) return;
+            string target = "UI_Manager_Script", method = parts[0];
+            int dot = method.LastIndexOf('.');
+            if (dot > 0)
+            {
+                target = method.Substring(0, dot);
+                method = method.Substring(dot + 1);
+            }
+            object[] args = parts.Length > 1 ? new object[] { int.Parse(parts[1]) } : new object[0];
+            GameObject go = GameObject.Find(target);
+            if (go == null)
+            {
+                m_Out.WriteLine("no active object " + target);
+                return;
+            }
+            foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
+            {
+                MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null);
+                if (m == null) continue;
+                try
+                {
+                    m.Invoke(script, args);
+                }
+                catch (TargetInvocationException e)
+                {
+                    Engine.LogException(e.InnerException);
+                }
+                return;
+            }
+            m_Out.WriteLine("no public method " + method + " on " + target);
+        }
+
+        public void Show()
+        {
+            m_Out.WriteLine("scene " + Engine.LoadedScene + ", time " + Time.time.ToString("0.00") + "s");
+            if (GameManager.Instance != null)
+            {
+                GameManager gm = GameManager.Instance;
+                m_Out.WriteLine("save: keys " + gm.N_keyCount + ", unlocked floor " + gm.N_UnLockedFloorNum + ", cleared floor " + gm.N_ClearedFloorNum
+                    + ", nickname '" + gm.SaveData.SaveData_NickName + "'");
+            }
+            m_Out.WriteLine("shown: " + string.Join(", ", Visible()));
+            foreach (Text text in Object.FindObjectsOfType<Text>())
+            {
+                if (!string.IsNullOrEmpty(text.text)) m_Out.WriteLine("text " + text.name + ": " + text.text);
+            }
+            foreach (Image image in Object.FindObjectsOfType<Image>())
+            {
+                if (image.fillAmount < 1f) m_Out.WriteLine("fill " + image.name + ": " + image.fillAmount.ToString("0.00"));
+            }
+        }
+    }
+}
