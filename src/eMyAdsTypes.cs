@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds of ad MyAdsManager can show.
+/// </summary>
+public enum eMyAdsTypes
+{
+	VIDEO
+}
