@@ -83,9 +83,11 @@ quit                   leave";
 
         static IEnumerable<string> Visible()
         {
+            // UI sits in screen pixels; a button moved past the edge is out of sight.
             foreach (GameObject go in Inspector.Placeholders)
             {
-                if (go && go.activeInHierarchy) yield return go.name;
+                Vector3 p = go ? go.transform.position : Vector3.zero;
+                if (go && go.activeInHierarchy && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height) yield return go.name;
             }
         }
 
@@ -188,6 +190,50 @@ quit                   leave";
             m_Out.WriteLine("no public method " + method + " on " + target);
         }
 
+        /// <summary>
+        /// The map, top row first: # wall or block, D closed exit door, O open door, H hero, T rescued victim,
+        /// V waiting victim, Z zombie, i item, . floor.
+        /// </summary>
+        void ShowMap()
+        {
+            ArrayManager array = GameObject.Find("ArrayManager").GetComponent<ArrayManager>();
+            int[,] tiles = array.g_ObjectTileArray;
+            bool any = false;
+            foreach (int t in tiles) any |= t != 0;
+            if (!any) return;
+            int h = tiles.GetLength(0), w = tiles.GetLength(1);
+            char[,] map = new char[h, w];
+            for (int y = 0; y < h; y++)
+            {
+                for (int x = 0; x < w; x++)
+                {
+                    int t = tiles[y, x];
+                    map[y, x] = t >= _ConstData.MAP_TIME_WALL ? '#' : t == _ConstData.MAP_TILE_FORCECLOSE_EXITDOOR ? 'D' : t == _ConstData.MAP_TILE_NORMAL_EXITDOOR ? 'O' : '.';
+                }
+            }
+            Vector3 origin = array.g_MinionCreatePos.transform.position;
+            void Mark(Component c, char mark)
+            {
+                Vector3 p = c.transform.position - origin;
+                int x = (int)Math.Round(p.x), y = (int)Math.Round(p.z);
+                if (y >= 0 && y < h && x >= 0 && x < w) map[y, x] = mark;
+            }
+            foreach (ItemController item in Object.FindObjectsOfType<ItemController>()) Mark(item, 'i');
+            foreach (MonsterManager zombie in Object.FindObjectsOfType<MonsterManager>()) Mark(zombie, 'Z');
+            foreach (MinionController minion in Object.FindObjectsOfType<MinionController>())
+            {
+                if (minion.CompareTag("HeadMinion")) Mark(minion, 'H');
+                else if (minion.GetMinionState() == MinionState.WAIT_FOR_HEAD) Mark(minion, 'V');
+                else if (minion.GetSnakeTailIndex() >= 0) Mark(minion, 'T');
+            }
+            for (int y = h - 1; y >= 0; y--)
+            {
+                char[] row = new char[w];
+                for (int x = 0; x < w; x++) row[x] = map[y, x];
+                m_Out.WriteLine("  " + new string(row));
+            }
+        }
+
         public void Show()
         {
             m_Out.WriteLine("scene " + Engine.LoadedScene + ", time " + Time.time.ToString("0.00") + "s");
@@ -196,6 +242,13 @@ quit                   leave";
                 GameManager gm = GameManager.Instance;
                 m_Out.WriteLine("save: keys " + gm.N_keyCount + ", unlocked floor " + gm.N_UnLockedFloorNum + ", cleared floor " + gm.N_ClearedFloorNum
                     + ", nickname '" + gm.SaveData.SaveData_NickName + "'");
+            }
+            GameObject states = GameObject.Find("GameStateManager");
+            if (states != null)
+            {
+                m_Out.WriteLine("state " + states.GetComponent<GameStateManager>().GetGameState() + ", floor " + GameManager.Instance.N_Selected_Floor
+                    + ", stage " + GameManager.Instance.N_Floor_Stage_Count + ", player " + GameManager.Instance.N_PlayerCharacter);
+                ShowMap();
             }
             m_Out.WriteLine("shown: " + string.Join(", ", Visible()));
             foreach (Text text in Object.FindObjectsOfType<Text>())

@@ -226,6 +226,18 @@ public class AudioManager : _ConstData
         MachinePlaying.TransitionTo(transition);
     }
 
+    //로비(층 선택)로 돌아갈 때 BGM
+    public void BackGameToLoby(float transition)
+    {
+        GameWaiting.TransitionTo(transition);
+    }
+
+    //BGM 다시 재생 (BGM 설정이 켜져 있을 때)
+    public void Play_BGM(int bgmCode)
+    {
+        BGMOn();
+    }
+
     /// <summary>
     /// Both BGM sources are always played or paused together. The mixer snapshots decide which one
     /// is heard, so both have to keep running.

@@ -1,4 +1,6 @@
 using UnityEngine;
+using System.Collections;
+using DG.Tweening;
 
 
 /// <summary>
@@ -99,6 +101,59 @@ public class CameraManagerGameScene : _ConstData
     public void ChangeCameraOrthoSize(float OtrhoSize, float duration)
     {
         g_CameraControllerScript.ChangeCameraOrthoSize(OtrhoSize, duration);
+    }
+
+    //delay 후에 카메라 크기 변경
+    public void ChangeCameraOrthoSize(float OtrhoSize, float delay, float duration)
+    {
+        StartCoroutine(ChangeCameraOrthoSizeLater(OtrhoSize, delay, duration));
+    }
+
+    IEnumerator ChangeCameraOrthoSizeLater(float OtrhoSize, float delay, float duration)
+    {
+        yield return new WaitForSeconds(delay);
+        g_CameraControllerScript.ChangeCameraOrthoSize(OtrhoSize, duration);
+    }
+
+    /// <summary>
+    /// Blur in by step from startBlur to topBlur, then back down to endBlur after delay.
+    /// </summary>
+    public void BlurAction(float step, float startBlur, int iterations, float topBlur, float delay, float endBlur, int endIterations)
+    {
+        StartCoroutine(BlurActionRoutine(step, startBlur, iterations, topBlur, delay, endBlur, endIterations));
+    }
+
+    IEnumerator BlurActionRoutine(float step, float startBlur, int iterations, float topBlur, float delay, float endBlur, int endIterations)
+    {
+        for (float blur = startBlur; blur < topBlur; blur += step)
+        {
+            g_CameraControllerScript.SetBlurEffect(true, blur, iterations);
+            yield return null;
+        }
+        yield return new WaitForSeconds(delay);
+        g_CameraControllerScript.SetBlurEffect(endBlur > 0, endBlur, endIterations);
+    }
+
+    //안쪽 화면을 흐리게 한 뒤 UI 카메라를 켜거나 끔
+    public void InSideFadeOut(float duration, bool state)
+    {
+        BlurAction(0.05f, 0f, 1, 0.8f, duration, 0f, 1);
+        SetUICameraActive(state);
+    }
+
+    //목표 위치로 카메라가 다가가며 확대
+    public void OrthogonalZoomAction(Vector3 target, float duration)
+    {
+        transform.DOMove(target, duration);
+        g_CameraControllerScript.ChangeCameraOrthoSize(2.5f, duration);
+    }
+
+    //무료 광고 화면: 카메라를 기본 자리로, 플레이어 캐릭터를 보여줌
+    public void SetFreeAdPosColor(MinionArrayManager minionArrayManager)
+    {
+        CameraChangeToMain();
+        minionArrayManager.AllRemoveGameObjMinion();
+        minionArrayManager.PreviewPlayerCharacter();
     }
 
     //카메라가 플레이어를 바라봄.

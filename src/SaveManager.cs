@@ -31,6 +31,9 @@ public class SaveManager
     public bool SaveData_Season_Character_02_Get;
     public bool SaveData_Season_Character_03_Get;
     public bool SaveData_Season_Character_04_Get;
+    public int SaveData_Play_Once_Stage;
+    public int SaveData_GameEnd;
+    public float SaveData_Best_Time;
     public string[] SaveData_CrossPromotion_Count;
     public List<StageSaveData> StageSaveDatas = new List<StageSaveData>();
     public List<CharacterData> CharacterDatas = new List<CharacterData>();

@@ -1026,6 +1026,39 @@ public class StageManager : _ConstData {
 		ChainLockDefault();
 	}
 
+	/// <summary>
+	/// Hides the elevator floors; SetFloorBuildingON brings them back around the selected floor.
+	/// </summary>
+	public void SetFloorBuildingOFF()
+	{
+		for (int i = 0; i < array_Floor.Length; i ++)
+		{
+			array_Floor[i].SetActive(false);
+		}
+	}
+
+	public void SetFloorBuildingON()
+	{
+		SetFloorPosDefault();
+		obj_Floor_Info.SetActive(true);
+	}
+
+	// Last floor ending: the survivors turn to the elevator, which comes in and opens.
+	public void ObjectsFacingToElevator()
+	{
+		obj_Elevator_Survivor.SetActive(true);
+	}
+
+	public void MoveInLastElevator()
+	{
+		MoveInElevator();
+	}
+
+	public void ElevatorFacingMoveIn()
+	{
+		OpenElevatorDoor();
+	}
+
 	public void UnactiveElevator()
 	{
 		obj_Elevator.SetActive(false);

@@ -309,11 +309,10 @@ public partial class UIManagerGameScene : _ConstData
 		double timestamp =  (System.DateTime.UtcNow - epochStart).TotalSeconds ;
 		// The ID has the form language-platform-hex(seconds)-hex(Time.time in
 		// microseconds)-hex(random below 1e9). For example, 1000 seconds of play gives
-		// Time.time*1000000 = 1e9, which is 3B9ACA00 in hex. Convert.ToInt32 throws
-		// OverflowException for values outside the Int32 range, and Time.time reaches that range
-		// after about 2147 seconds.
+		// Time.time*1000000 = 1e9, which is 3B9ACA00 in hex. The microseconds are taken as a long,
+		// so a long session does not overflow them.
 		string uniqueID = Application.systemLanguage + "-" + platform + "-" + string.Format("{0:X}",Convert.ToInt32(timestamp)) 
-		                                           + "-" + string.Format("{0:X}",Convert.ToInt32(Time.time * 1000000))
+		                                           + "-" + string.Format("{0:X}",Convert.ToInt64(Time.time * 1000000))
 		+ "-" + string.Format("{0:X}",rand.Next(1000000000));
 		return uniqueID;
 	}
@@ -1097,6 +1096,86 @@ public partial class UIManagerGameScene : _ConstData
 		return false;
 	}
 
+	#endregion
+
+	#region Character result of the other screens
+	// n_Preminum: 0 normal, 1 premium, 99 season
+	GachaKind GetGachaEnumCode(int preminum){
+		if (preminum == 1) {
+			return GachaKind.PREMIUM;
+		} else if (preminum == 99) {
+			return GachaKind.SEASON;
+		}
+		return GachaKind.NORMAL;
+	}
+
+	string GetGachaKindString(int preminum){
+		return GetGachaEnumCode (preminum).ToString ();
+	}
+
+	Color GetGachaKindColor(int preminum){
+		if (preminum == 1) {
+			return new Color32 (255, 200, 0, 255);
+		} else if (preminum == 99) {
+			return new Color32 (255, 100, 200, 255);
+		}
+		return new Color32 (255, 255, 255, 255);
+	}
+
+	Color ConvertColorCodeToRGB(Color color){
+		return new Color (color.r, color.g, color.b, color.a);
+	}
+
+	Sprite GetPlayerSpriteIcon(int minionType){
+		return a_PlayerSpriteIcon [minionType - MINION_TYPE_SECURITY];
+	}
+
+	// 이미 열린 캐릭터의 이름표
+	void SetAlreadyMinionLockOpenImg(string characterName){
+		t_Character_Name.text = characterName;
+		obj_Btn_Gacha_Sub.SetActive (false);
+	}
+
+	// 화면이 바뀌는 동안 버튼 입력 막기
+	void SetButtoonUILock(){
+		b_CanInputBtn = false;
+	}
+
+	// 캐릭터 선택 화면: 선택 줄을 세우고 버튼을 바꿈
+	void SetDefaultBtn(){
+		SetIntroBtnsActive (false);
+		obj_Btn_Back.SetActive (true);
+		obj_Btn_Play.SetActive (true);
+		g_StageManagerScript.BackPanelMoveOut ();
+		g_MinionManagerScript.SetSelecterChatacterDefaultPos ();
+	}
+
+	void FadeInOut(bool fadeOut){
+		g_FadingScript.BeginFade (fadeOut ? 1 : -1);
+		g_FadingScript.SetFadeState (true);
+	}
+
+	// 층 선택 화면 앞쪽(UI) 다시 보이기
+	void SetFGOn(){
+		obj_Game_Pause_UI.SetActive (false);
+		obj_GamePlay_UI.SetActive (false);
+		obj_Intro_UI.SetActive (true);
+		obj_Intro_Btns_UI.SetActive (true);
+	}
+
+	void AudioMute(){
+		g_AudioManagerScript.ToPaused ();
+	}
+
+	// 플랫폼 화면이 앱을 멈추므로 다음 멈춤은 넘김
+	void AudioPlayPassAndMute(){
+		SetSkipPass (true);
+		AudioMute ();
+	}
+
+	void StopMute(){
+		g_AudioManagerScript.ToGameWait (0.5f);
+	}
 	#endregion
 
 }

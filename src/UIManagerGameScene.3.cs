@@ -356,25 +356,25 @@ public partial class UIManagerGameScene : _ConstData
 	{
 		g_AudioManagerScript.Audio_Play_Effect (AUDIO_EFFECT_BUTTON);
 
-		GameObjectEnableOrUnable (obj_Btn_PurchaseKey, false);
-		GameObjectEnableOrUnable (obj_Btn_Normal_PurchaseKey, false);
-		GameObjectEnableOrUnable (obj_Btn_Remove_AD, false);
-		GameObjectEnableOrUnable (obj_Btn_Free_Key, false);
-		GameObjectEnableOrUnable (obj_Btn_CrossPromotion, false);
+		GameObjectActiveOrUnactive (obj_Btn_PurchaseKey, false);
+		GameObjectActiveOrUnactive (obj_Btn_Normal_PurchaseKey, false);
+		GameObjectActiveOrUnactive (obj_Btn_Remove_AD, false);
+		GameObjectActiveOrUnactive (obj_Btn_Free_Key, false);
+		GameObjectActiveOrUnactive (obj_Btn_CrossPromotion, false);
 		GameObjectXAxisMove (obj_Btn_Remove_AD, f_Btn_Left_Out_Pos, 0.0f);
 		GameObjectXAxisMove (obj_Btn_Free_Key, f_Btn_Left_Out_Pos, 0.0f);
 		GameObjectXAxisMove (obj_Btn_CrossPromotion, f_Btn_Left_Out_Pos, 0.0f);
 		SetIntroBtnsActive (false);
 
 		BlurAppear ();
-		GameObjectEnableOrUnable (obj_AdFree_UI, true);
+		GameObjectActiveOrUnactive (obj_FreeAd_UI, true);
 
-		GameObjectEnableOrUnable (obj_Btn_Play, false);
-		GameObjectEnableOrUnable (obj_Btn_LeaderBoard, false);
-		GameObjectEnableOrUnable (obj_Btn_Gacha_Main, false);
-		GameObjectEnableOrUnable (obj_Btn_Setting, false);
-		GameObjectEnableOrUnable (obj_LogoUsImg, false);
-		GameObjectEnableOrUnable (obj_Btn_AdMovie, false);
+		GameObjectActiveOrUnactive (obj_Btn_Play, false);
+		GameObjectActiveOrUnactive (obj_Btn_LeaderBoard, false);
+		GameObjectActiveOrUnactive (obj_Btn_Gacha_Main, false);
+		GameObjectActiveOrUnactive (obj_Btn_Setting, false);
+		GameObjectActiveOrUnactive (obj_LogoUsImg, false);
+		GameObjectActiveOrUnactive (obj_Btn_AdMovie, false);
 
 		GameObjectYAxisMove (obj_Video_Ad_Detail, 0, 0.5f);
 		GameObjectYAxisMove (obj_Ad_Btn_Back, f_Btn_Bottom_In_Pos, 0.5f);
@@ -1063,7 +1063,7 @@ public partial class UIManagerGameScene : _ConstData
 				}
 			}
 			else{				
-				AlertPopupSwitch(1, text_Fail_Restore);
+				AlertPopupSwitch(1, text_Fail_Restore_Item);
 				RestoreResult ();
 			}		
 		});
@@ -1257,5 +1257,16 @@ public partial class UIManagerGameScene : _ConstData
 		return false;
 	}		
 	#endregion
+
+	void BlurAppear(){
+		g_CameraManagerScript.SetBlurEffect (true, f_BlurSize, n_BlurIterations);
+	}
+
+	/// <summary>
+	/// The two extra values the publisher's purchase call takes are not in this code.
+	/// </summary>
+	string MuNumQuestion(int n){
+		return string.Empty;
+	}
 
 }

@@ -1045,4 +1045,11 @@ public partial class UIManagerGameScene : _ConstData
     {
         obj_Btn_Pause.SetActive(state);
     }
+
+    // 다른 게임의 상단 상태 (분수대, 기록판)
+    void SetGameTopStatus(int fountState, int recordState)
+    {
+        n_FountState = fountState;
+        n_RecordState = recordState;
+    }
 }

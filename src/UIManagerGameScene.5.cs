@@ -155,8 +155,31 @@ public partial class UIManagerGameScene : _ConstData{
     }
 
     /*GameFunctions */
+    /// <summary>
+    /// Undoes OpenPopupUI, rebuilds the character preview, and returns to state 9006; a premium
+    /// suggestion or alert closed here puts the elevator character back.
+    /// </summary>
     public void ClosePopupUI(){
         SetGamePopupUI (false, 0);
+        obj_Game_Popup_UI.SetActive(false);
+        obj_Gacha_Popup_UI.SetActive(false);
+
+        obj_Intro_Btns_UI.SetActive(true);
+        obj_Intro_UI.SetActive(true);
+        obj_Btn_Remove_AD.SetActive(true);
+        obj_Btn_Free_Key.SetActive(true);
+
+        BlurDisappear(1f, f_BlurSize);
+        g_CameraManagerScript.SetUICameraActive(true);
+
+        g_StageManagerScript.PreviewCharacterPanelDefaultOrAd(false);
+        g_MinionManagerScript.AllRemoveGameObjMinion();
+        g_MinionManagerScript.PreviewPlayerCharacter();
+
+        b_OnPopupUI = false;
+
+        g_GameMangerScript.SetGameState(9006);
+
         if (t_nGameState == GAME_STATE_SUGGEST_PREMINUM_CHARACTER) {
             b_suggetPurchasePreminumCharacter = false;
             g_StageManagerScript.SuggestPreminumCharacterDefault (false);

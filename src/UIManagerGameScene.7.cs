@@ -274,7 +274,7 @@ public partial class UIManagerGameScene : _ConstData {
 		// The chosen code is kept in a field because Download_Img_ compares it with the saved list
 		// after the download ends.
 		code = GameManager.Instance.SuffleCrossPromotionImg ();
-		string tmpUrl = www_Img_Url + code;
+		string tmpUrl = image_url + code;
 		print("CrossPromotionPopup cod : "+code);
 
 		StartCoroutine (Download_Img_ (tmpUrl));
@@ -336,8 +336,6 @@ public partial class UIManagerGameScene : _ConstData {
 	public void OpenPopup_RestoreRequest(){
 		StartCoroutine (AlertPopup_RestoreRequest_Thread ());
 	}
-	public bool b_AlertPrograssDone;
-	public bool b_RestoreRequestSuccess;
 	IEnumerator AlertPopup_RestoreRequest_Thread(){  //팝업되어 있는동안 입력이 불가능하도록한다.
 		// Both flags are reset before the request, so a result from an earlier restore cannot end
 		// this one.
@@ -380,7 +378,6 @@ public partial class UIManagerGameScene : _ConstData {
 	public void OpenPopup_PurchaseRequest(int itemNum){
 		StartCoroutine (AlertPopup_PurchaseRequest_Thread (itemNum));
 	}
-	public bool b_PrucahseRequestSuccess;
 	/// <summary>
 	/// Unlike the restore flow, this one has no timeout: the loop ends only when the purchase
 	/// result or the close button sets b_AlertPrograssDone.
@@ -424,11 +421,6 @@ public partial class UIManagerGameScene : _ConstData {
 	}
 
 	#endregion
-	void ForceRestoreResultFail ()
-	{
-		b_AlertPrograssDone = true;
-		b_RestoreRequestSuccess = false;
-	}
 	public void OnClick_Btn_InternetBlock_X(){
 		// Closing the dialog ends any waiting restore or purchase loop; success flags are left as
 		// they are.
@@ -560,5 +552,14 @@ public partial class UIManagerGameScene : _ConstData {
 	public SpriteRenderer m_suggestReviewImg_Event;
 
 	public bool b_OnPopupReward_UI;
+
+	void onClickSound(){
+		g_AudioManagerScript.Audio_Play_Effect (AUDIO_EFFECT_BUTTON);
+	}
+
+	// 테스트 기기 확인: 이 빌드에는 테스트 기기가 없다
+	bool DeviceCertification(){
+		return false;
+	}
 
 }

@@ -89,11 +89,20 @@ public partial class UIManagerGameScene : _ConstData
 
 
 	/// <summary>
-	/// Starts the game.
+	/// Starts the game: fade out, build the selected floor, fade in, show the READY / GO
+	/// countdown, then start the floor timer.
 	/// </summary>
 	/// <returns>The game.</returns>
 	private IEnumerator StartGame()
 	{
+		g_AudioManagerScript.Audio_Play_Effect(55118);
+		g_MinionManagerScript.SetKeyInputState(false);
+		SetGamePause(false);
+		// State 9009 is set before the fade, and it moves to 9010 once the map is being built.
+		g_GameMangerScript.SetGameState(9009);
+		// The forced door close happens while the screen is still visible, before the fade-out
+		// begins.
+		g_ArrayManagerScript.ForceExitDoorClose();
 		g_CameraManagerScript.ChangeCameraOrthoSize(4.5f, 1f);
 		g_FadingScript.SetRedFadeState(false);
 

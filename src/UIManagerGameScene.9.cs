@@ -275,32 +275,6 @@ public partial class UIManagerGameScene : _ConstData
         yield return null;
     }
 
-    /// <summary>
-    /// Undoes OpenPopupUI, rebuilds the character preview, and returns to state 9006.
-    /// </summary>
-    IEnumerator ClosePopupUI()
-    {
-        obj_Game_Popup_UI.SetActive(false);
-        obj_Gacha_Popup_UI.SetActive(false);
-
-        obj_Intro_Btns_UI.SetActive(true);
-        obj_Intro_UI.SetActive(true);
-        obj_Btn_Remove_AD.SetActive(true);
-        obj_Btn_Free_Key.SetActive(true);
-
-        BlurDisappear(1f, f_BlurSize);
-        g_CameraManagerScript.SetUICameraActive(true);
-
-        g_StageManagerScript.PreviewCharacterPanelDefaultOrAd(false);
-        g_MinionManagerScript.AllRemoveGameObjMinion();
-        g_MinionManagerScript.PreviewPlayerCharacter();
-
-        b_OnPopupUI = false;
-
-        g_GameMangerScript.SetGameState(9006);
-
-        yield return null;
-    }
 
     /// <summary>
     /// Applies only beyond _ADUnlockStage and only to players who have not bought ad removal.

@@ -547,6 +547,85 @@ public partial class UIManagerGameScene : _ConstData
 
 
 
+	#region Other screens' members
+	//======================================================================================================================
+	// 캐릭터 선택 결과 (다른 화면용)
+	public UnityEngine.UI.Image imgBtnPlyerController;
+	public UnityEngine.UI.Text txt_Applyed_Minion;
+	public UnityEngine.UI.Text txt_Applyed_Minion_Add;
+	public UnityEngine.UI.Text txt_Applyed_Minion_IceSilver;
+	public UnityEngine.UI.Text txt_Applyed_Minion_CupidRed;
+	public UnityEngine.UI.Text txt_Applyed_Minion_RoxieYellow;
+	public UnityEngine.UI.Text txt_Applyed_Minion_KSilber;
+	public UnityEngine.UI.Text txt_Applyed_Minion_AquaBlue;
+	public UnityEngine.UI.Text txt_Applyed_Minion_MozGreen;
+	public UnityEngine.UI.Text txt_Applyed_Minion_NinaBlack;
+	public UnityEngine.UI.Text txt_Applyed_Minion_CaptainNavy;
+	public UnityEngine.UI.Text txt_Applyed_Minion_FrunkenKarin;
+	public UnityEngine.UI.Text txt_Applyed_Minion_CidPurple;
+	public UnityEngine.UI.Text txt_Applyed_Minion_NewYearRed;
+	public UnityEngine.UI.Text txt_Btn_Choose_Mid;
+	public UnityEngine.UI.Text txt_Btn_Choose_Mid_Add;
+	public UnityEngine.UI.Text txt_Btn_Gacha_Chk_Text;
+	public GameObject obj_Change_Mid;
+	public GameObject obj_Change_Top;
+	public GameObject obj_OmniMinion;
+	public GameObject obj_Btn_Rank;
+	public Sprite[] a_PlayerSpriteIcon;            // MINION_TYPE_SECURITY ~ MINION_TYPE_SAMURAI 순서
+	string n_CharacterName = string.Empty;
+	int n_Preminum;
+	CheckTextLanguage g_CheckTextLanguage = new CheckTextLanguage();
+
+	// 메인 버튼, 가챠, 무료 광고
+	public GameObject obj_Btn_CrossPromotion;
+	public GameObject obj_Btn_Gacha_Background;
+	public GameObject obj_Btn_Random_Get_Setting;
+	public GameObject obj_Btn_SeasonSelect;
+	public GameObject obj_LogoUsImg;
+	public GameObject obj_Btn_AdMovie;
+	public GameObject obj_Video_Ad_Detail;
+	public GameObject obj_Ad_Btn_Back;
+	public GameObject obj_TitleImg;
+	public GameObject obj_Btn_TitleImg;
+	float image_ratio_for_button;
+
+	// 다른 게임의 시작 화면
+	public GameObject obj_Floor_Clear_Player;
+	public float f_StageIntroTermTime = 1.0f;
+	int n_Start_Waterfall_Step = WATERFALL_STEP_IDLE;
+	int n_FountState;
+	int n_RecordState;
+	public VideoManager g_VideoManagerScript;
+	public WaterEffect g_WaterEffectScript;
+	public StoresManager g_StoresManagerScript;
+	float f_FloorClearTime;
+
+	// 팝업, 구매
+	public Sprite t_Sprite;
+	bool b_AdMob_TestDevice;
+	bool b_Device_Certification;
+	bool b_OnPopupCharacterFree;
+	bool b_OnShaowGacha_End;
+	bool b_RunCrossPromotion;
+	bool congratulation_UI_Shwoing;
+	private string text_Processing_Purchase = "Processing purchase...";
+	private string text_not_allow_GooglePlayService = "Google Play Games is not available.";
+	/// <summary>
+	/// Shop item name to the store's product id of the item.
+	/// </summary>
+	private Dictionary<string, string> PRODUCT_ID_DICTIONARY = new Dictionary<string, string>()
+	{
+		{ "key_50_pack", "consumable_key_50" },
+		{ "key_100_pack", "consumable_key_100" },
+		{ "key_300_pack", "consumable_key_300" },
+		{ "unlock_all", "consumable_AllCharacter" },
+		{ "remove_ad_save", "consumable_Ad_Remove" },
+		{ "special_character", "consumable_PreminumCharacter" },
+		{ "item", "item" }
+	};
+	//======================================================================================================================
+	#endregion
+
 	// Use this for initialization
 	void Awake()
 	{

@@ -374,6 +374,219 @@ public class _ConstData : MonoBehaviour
     public const int MAP_FOREST                                                     = 900001;
 
     /// <summary>
+    /// Tile codes under the names the map loader uses, joined to the codes above. The closed exit
+    /// door gets a code of its own that no map file holds.
+    /// </summary>
+    public const int MAP_TILE_MINION_EMPTY                                          = 0;
+    public const int MAP_TILE_NORMAL_EXITDOOR                                       = MAP_TILE_END;
+    public const int MAP_TILE_FLOOR                                                 = MAP_TILE_ROAD;
+    public const int MAP_TILE_FORCECLOSE_EXITDOOR                                   = 4;
+    public const int MAP_TILE_WEAPONITEM                                            = MAP_TILE_ITEM_WEAPON;
+    public const int MAP_TILE_VICTIM_OFFICE_LADY                                    = MAP_TILE_VICTIM_LADY_01;
+    public const int MAP_TILE_VICTIM_OFFICEMAN                                      = MAP_TILE_VICTIM_MAN_01;
+    public const int MAP_TILE_ZOMBIE_NORMAL                                         = MAP_TILE_ZOMBIE_01;
+    public const int MAP_TILE_ZOMBIE_HALF_FRONT                                     = MAP_TILE_ZOMBIE_HALF_UP;
+    public const int MAP_TILE_ZOMBIE_HALF_BACK                                      = MAP_TILE_ZOMBIE_HALF_DOWN;
+    public const int MAP_TILE_ZOMBIE_GAS_CHEF_LEFT                                  = MAP_TILE_ZOMBIE_GAS_LEFT;
+    public const int MAP_TILE_ZOMBIE_GAS_CHEF_FRONT                                 = MAP_TILE_ZOMBIE_GAS_UP;
+    public const int MAP_TILE_ZOMBIE_GAS_CHEF_RIGHT                                 = MAP_TILE_ZOMBIE_GAS_RIGHT;
+    public const int MAP_TILE_ZOMBIE_GAS_CHEF_BACK                                  = MAP_TILE_ZOMBIE_GAS_DOWN;
+    public const int MAP_TILE_ZOMBIE_BLOOD_ATTACK_LEFT                              = MAP_TILE_ZOMBIE_BLOOD_LEFT;
+    public const int MAP_TILE_ZOMBIE_BLOOD_ATTACK_FRONT                             = MAP_TILE_ZOMBIE_BLOOD_UP;
+    public const int MAP_TILE_ZOMBIE_BLOOD_ATTACK_RIGHT                             = MAP_TILE_ZOMBIE_BLOOD_RIGHT;
+    public const int MAP_TILE_ZOMBIE_BLOOD_ATTACK_BACK                              = MAP_TILE_ZOMBIE_BLOOD_DOWN;
+    /// <summary>
+    /// Wall codes start at the left front corner; the blank tile is the solid block.
+    /// </summary>
+    public const int MAP_TIME_WALL                                                  = MAP_TILE_WALL_LEFT_FRONT_CORNER;
+    public const int MAP_TILE_BLOCK                                                 = MAP_TILE_BLANK;
+
+    /// <summary>
+    /// Other states some screens name; each has its own code unless it is one of the states above.
+    /// </summary>
+    public const int GAME_STATE_CHOOSE_MINION_START                                 = GAME_STATE_CHEARACTER_SELECT_START;
+    public const int GAME_STATE_RANK                                                = GAME_STATE_RANKING;
+    public const int GAME_STATE_SEASON_CHARACTER_GACHA                              = GAME_STATE_RANK_CHARACTER;
+    public const int GAME_STATE_BACK_TO_HOME                                        = 9051;
+    public const int GAME_STATE_CHOOSE_MINION_DONE                                  = 9052;
+    public const int GAME_STATE_FAIL_CHECKED                                        = 9053;
+    public const int GAME_STATE_RESTART_STAGE                                       = 9054;
+
+    public const int GAME_STATE_INTRO_CHECK_LIGHTING_MOVEMENT                       = 9101;
+    public const int GAME_STATE_INTRO_DEMOSTARTING                                  = 9102;
+    public const int GAME_STATE_INTRO_DEMOING                                       = 9103;
+    public const int GAME_STATE_INTRO_DEMOSTARTED                                   = 9104;
+    public const int GAME_STATE_INTRO_DICEROLLBLE                                   = 9105;
+    public const int GAME_STATE_INTRO_ENDDEMO                                       = 9106;
+    public const int GAME_STATE_INTRO_HEADING                                       = 9107;
+    public const int GAME_STATE_INTRO_ENDDEMOSTARTING                               = 9108;
+    public const int GAME_STATE_INTRO_ENDHEADING                                    = 9109;
+    public const int GAME_STATE_INTRO_TALKINGINDOOR                                 = 9110;
+    public const int GAME_STATE_INTRO_ENDDEMOED                                     = 9111;
+    public const int GAME_STATE_INTRO_STAGESELECT_INITING                           = 9112;
+    public const int GAME_STATE_INTRO_STAGESELECT                                   = 9113;
+    public const int GAME_STATE_INTRO_STAGEWAIT                                     = 9114;
+
+    public const int GAME_STATE_LOADING                                             = 9201;
+    public const int GAME_STATE_TITLE                                               = 9202;
+    public const int GAME_STATE_OPTIONPOPUP                                         = 9203;
+    public const int GAME_STATE_STATUSPOPUP                                         = 9204;
+    public const int GAME_STATE_EXITPOPUP                                           = 9205;
+    public const int GAME_STATE_HOME                                                = 9206;
+    public const int GAME_STATE_LOADING2                                            = 9207;
+    public const int GAME_STATE_SHOPPOPUP                                           = 9208;
+    public const int GAME_STATE_GETPLAYERINFO                                       = 9209;
+    public const int GAME_STATE_MENU                                                = 9210;
+    public const int GAME_STATE_LOADING_MYPLANET                                    = 9211;
+    public const int GAME_STATE_RESOURCEPOPUP                                       = 9212;
+    public const int GAME_STATE_LOBBY                                               = 9213;
+    public const int GAME_STATE_MYPLANET                                            = 9214;
+    public const int GAME_STATE_GACHA                                               = 9215;
+    public const int GAME_STATE_NOTICE_POPUP                                        = 9216;
+    public const int GAME_STATE_JOINPOPUP                                           = 9217;
+    public const int GAME_STATE_ENTERPOPUP                                          = 9218;
+    public const int GAME_STATE_RESETPOPUP                                          = 9219;
+    public const int GAME_STATE_GETFREEPOPUP                                        = 9220;
+
+    /// <summary>
+    /// Zombie animator states and the knocked-down state.
+    /// </summary>
+    public const int MONSTER_ANI_STATE_STANDUP                                      = 10201;
+    public const int MONSTER_ANI_STATE_ENCOUNT                                      = 10202;
+    public const int MONSTER_ANI_STATE_CW                                           = 10203;
+    public const int MONSTER_ANI_STATE_CCW                                          = 10204;
+    public const int MONSTER_ANI_STATE_MOVE                                         = 10205;
+    public const int MONSTER_ANI_STATE_SIT                                          = 10206;
+    public const int MONSTER_STATE_SIT                                              = MONSTER_STATE_SIT_DOWN;
+
+    public const int MINION_TYPE_MONSTER_ZOMBIE_MALE_01                             = 50601;
+    public const int MINION_TYPE_MONSTER_ZOMBIE_MALE_02                             = 50602;
+    public const int MINION_TYPE_MONSTER_ZOMBIE_FEMALE_01                           = 50603;
+    public const int MINION_TYPE_MONSTER_ZOMBIE_FEMALE_02                           = 50604;
+    public const int CHARACTER_RO_030                                               = 50699;
+
+    /// <summary>
+    /// The weapon carriers under their other names, one to one with the characters above: the
+    /// chainsawer has the chainsaw, the baseball player the bat, the SWAT the ammo box, the robot
+    /// the beam saber, and every other character the axe.
+    /// </summary>
+    public const int SUPER_01_1                                                     = MINION_TYPE_SECURITY;
+    public const int NASOLJANG_LEVEL_1                                              = MINION_TYPE_YELLOW;
+    public const int ROCKERPUNCH_LEVEL_1                                            = MINION_TYPE_RED;
+    public const int KINGKAROTT_LEVEL_1                                             = MINION_TYPE_BLUE;
+    public const int DUMBBRON_LEVEL_1                                               = MINION_TYPE_GREEN;
+    public const int CAPSHIELD_LEVEL_1                                              = MINION_TYPE_ANGEL;
+    public const int THONGHAMMER_LEVEL_1                                            = MINION_TYPE_DEVIL;
+    public const int CHAINSAW_LEVEL_1                                               = MINION_TYPE_CHAINSAWER;
+    public const int INCREDIBLEM_LEVEL_1                                            = MINION_TYPE_MIGHTRANGER_BLACK;
+    public const int AQUABOY_LEVEL_1                                                = MINION_TYPE_MIGHTRANGER_BLUE;
+    public const int NASOLJANG_LEVEL_1_BOOST                                        = MINION_TYPE_MIGHTRANGER_PINK;
+    public const int ROCKERPUNCH_LEVEL_1_BOOST                                      = MINION_TYPE_MIGHTRANGER_RED;
+    public const int KINGKAROTT_LEVEL_1_BOOST                                       = MINION_TYPE_MIGHTRANGER_YELLOW;
+    public const int DUMBBRON_LEVEL_1_BOOST                                         = MINION_TYPE_PUTIN;
+    public const int CAPSHIELD_LEVEL_1_BOOST                                        = MINION_TYPE_TRUMP;
+    public const int THONGHAMMER_LEVEL_1_BOOST                                      = MINION_TYPE_OBAMA;
+    public const int INCREDIBLEM_LEVEL_1_BOOST                                      = MINION_TYPE_SUPREME;
+    public const int AQUABOY_LEVEL_1_BOOST                                          = MINION_TYPE_RUNNER;
+    public const int NASOLJANG_LEVEL_1_SEC                                          = MINION_TYPE_SKELLY;
+    public const int ROCKERPUNCH_LEVEL_1_SEC                                        = MINION_TYPE_FOOTBALLPLAYER;
+    public const int KINGKAROTT_LEVEL_1_SEC                                         = MINION_TYPE_LIBRE;
+    public const int DUMBBRON_LEVEL_1_SEC                                           = MINION_TYPE_PEANUTMAN;
+    public const int CAPSHIELD_LEVEL_1_SEC                                          = MINION_TYPE_CHICKENMAN;
+    public const int THONGHAMMER_LEVEL_1_SEC                                        = MINION_TYPE_GOLDSKLLY;
+    public const int INCREDIBLEM_LEVEL_1_SEC                                        = MINION_TYPE_MRSUSHI;
+    public const int AQUABOY_LEVEL_1_SEC                                            = MINION_TYPE_NACHOS;
+    public const int NASOLJANG_LEVEL_1_BOOST_SEC                                    = MINION_TYPE_NURSE;
+    public const int BAT_LEVEL_1                                                    = MINION_TYPE_BASEBALL;
+    public const int ROCKERPUNCH_LEVEL_1_BOOST_SEC                                  = MINION_TYPE_ROADMAN;
+    public const int KINGKAROTT_LEVEL_1_BOOST_SEC                                   = MINION_TYPE_CHEF;
+    public const int DUMBBRON_LEVEL_1_BOOST_SEC                                     = MINION_TYPE_MAN_OF_SKIN;
+    public const int CAPSHIELD_LEVEL_1_BOOST_SEC                                    = MINION_TYPE_ASTRONAUT;
+    public const int BEAMSAVOR_LEVEL_1                                              = MINION_TYPE_SUPERROBOT;
+    public const int SMOKEMAN_LEVEL_1                                               = MINION_TYPE_SWAT;
+    public const int THONGHAMMER_LEVEL_1_BOOST_SEC                                  = MINION_TYPE_TIMBERMAN;
+    public const int INCREDIBLEM_LEVEL_1_BOOST_SEC                                  = MINION_TYPE_COLONEL;
+    public const int AQUABOY_LEVEL_1_BOOST_SEC                                      = MINION_TYPE_POLICEMAN;
+    public const int LUSTER_LEVEL_1                                                 = MINION_TYPE_SAMURAI;
+
+    /// <summary>
+    /// The coin has its own item code; the flying reward key is the key item.
+    /// </summary>
+    public const int ITEM_COIN                                                      = 61118;
+    public const int ITEM_KEY_STATE                                                 = ITEM_KEY;
+
+    /// <summary>
+    /// Sound codes AudioManager plays: the four that are this game's sounds are joined to their
+    /// AUDIO_EFFECT_* code, the others have codes of their own that no caller passes.
+    /// </summary>
+    public const int TYPE_AUDIO_PLAYER_TURN                                         = AUDIO_EFFECT_PLAYER_TURN;
+    public const int TYPE_AUDIO_TIMECOUNTDOWN                                       = AUDIO_EFFECT_TIME_COUNTDOWN;
+    public const int TYPE_AUDIO_PLAYER_DYING                                        = AUDIO_EFFECT_PLAYER_DYING;
+    public const int TYPE_AUDIO_VICTIM_OUT                                          = AUDIO_EFFECT_VICTIM_EXIT;
+    public const int TYPE_AUDIO_NEW_TURN                                            = 55301;
+    public const int TYPE_AUDIO_CAP_DROP                                            = 55302;
+    public const int TYPE_AUDIO_FRUIT_BURST                                         = 55303;
+    public const int TYPE_AUDIO_FRUIT_BURST_NOTING                                  = 55304;
+    public const int TYPE_AUDIO_VICTIM_ROPE_SPARK                                   = 55305;
+    public const int TYPE_AUDIO_DYNAMITE_FALL                                       = 55306;
+    public const int TYPE_AUDIO_DYNAMITE_EXPLOSION                                  = 55307;
+    public const int TYPE_AUDIO_BOX_ROPE_SPARK                                      = 55308;
+    public const int TYPE_AUDIO_BOX_OUT                                             = 55309;
+    public const int TYPE_AUDIO_LEVER_ROPE_SPARK                                    = 55310;
+    public const int TYPE_AUDIO_LEVER_UP                                            = 55311;
+    public const int TYPE_AUDIO_LEVER_DOWN                                          = 55312;
+    public const int TYPE_AUDIO_SPRING_ROPE_SPARK                                   = 55313;
+    public const int TYPE_AUDIO_SPRING_SLIDE                                        = 55314;
+    public const int TYPE_AUDIO_SPRING_BOUNS                                        = 55315;
+    public const int TYPE_AUDIO_BEAR_MALICE                                         = 55316;
+    public const int TYPE_AUDIO_BEAR_HOWL                                           = 55317;
+    public const int TYPE_AUDIO_BEAR_CATCH                                          = 55318;
+    public const int TYPE_AUDIO_BEAR_FAIL                                           = 55319;
+    public const int TYPE_AUDIO_BEAR_SMARTING                                       = 55320;
+    public const int TYPE_AUDIO_GAME_OVER_PUSH_OUT                                  = 55321;
+    public const int TYPE_AUDIO1_GAME_OVER_FALL                                     = 55322;
+    public const int TYPE_AUDIO_GAME_OVER_VICTORY                                   = 55323;
+    public const int AUDIO_EFFECT_GAME_START                                        = 55128;
+    public const int AUDIO_EFFECT_REGARE                                            = 55129;
+
+    /// <summary>
+    /// Codes of the screens from other games: scene build indexes, managed modes, top-bar and
+    /// water states, popup kinds and the camera size of the gacha.
+    /// </summary>
+    public const int GAME_SETTING_SCENE                                             = 2;
+    public const int MOVE_TO_TITLE_SCENE                                            = 1;
+    public const int MOVE_TO_INGAME_SCENE                                           = 1;
+    public const int MANAGE_HOME                                                    = 1;
+    public const int MANAGE_STAGE                                                   = 2;
+    public const int MANAGE_STAGE_INFINITY                                          = 3;
+    public const int FOUNT_STATE_ON                                                 = 1;
+    public const int RECORD_STATE_ON                                                = 1;
+    public const int RECORD_STATE_ON_FREE                                           = 2;
+    public const int WATERFALL_STEP_IDLE                                            = 0;
+    public const int POPUP_UI_GAME                                                  = 1;
+    public const int POPUP_UI_GACHA                                                 = 2;
+    public const int POPUP_UI_GUESS_PREMINUM                                        = 3;
+    public const int POPUP_UI_GACHA_AD                                              = 4;
+    public const int GAME_POPUP_TYPE_PROGRESS                                       = 2;
+    public const float GAME_ORTHO_SIZE_GACHA                                        = 1.5f;
+
+    /// <summary>
+    /// Shop items: the button numbers in PurchaseReward order, and the store names of the items.
+    /// </summary>
+    public const int PURCHASE_50_KEY                                                = 0;
+    public const int PURCHASE_100_KEY                                               = 1;
+    public const int PURCHASE_300_KEY                                               = 2;
+    public const int PURCHASE_ALL_UNLOCK                                            = 3;
+    public const int PURCHASE_REMOVE_AD                                             = 4;
+    public const int PURCHASE_MINION_UNLOCK                                         = 5;
+    public const string IAP_50_KEY                                                  = "key_50_pack";
+    public const string IAP_100_KEY                                                 = "key_100_pack";
+    public const string IAP_300_KEY                                                 = "key_300_pack";
+    public const string IAP_ALL_UNLOCK                                              = "unlock_all";
+    public const string IAP_AD_NO                                                   = "remove_ad_save";
+    public const string IAP_MINION_UNLOCK                                           = "special_character";
+
+    /// <summary>
     /// Per-character stats record; n_unLocked and n_Preminum are stored as ints rather than bools.
     /// </summary>
     public struct g_Character_Struct

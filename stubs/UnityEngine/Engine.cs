@@ -152,7 +152,7 @@ namespace UnityEngine
             SendAll(scripts, "Update");
             RunCoroutines();
             RunInvokes();
-            foreach (Action hook in s_FrameHooks) hook();
+            foreach (Action hook in s_FrameHooks.ToArray()) hook();
             SendAll(scripts, "LateUpdate");
             RunTriggers();
             SendAll(LiveScripts(), "OnGUI");
