@@ -174,7 +174,7 @@ namespace Host
                 Collider<BoxCollider>(item, true).size = new Vector3(0.6f, 1, 0.6f);
                 Child(item, "Shadow", Vector3.zero);
                 // The shotgun bullet hits zombies the way a sword does.
-                if (i == 7) item.tag = "Sword_Normal";
+                if (i == 5) item.tag = "Sword_Normal";
                 items.arrayItems[i] = Engine.MakePrefab(item);
             }
 

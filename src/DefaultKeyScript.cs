@@ -28,6 +28,7 @@ public class DefaultKeyScript : _ConstData
 
     public int t_nGameState;
     GameStateManager g_GameMangerScript;
+    MinionArrayManager g_MinionManagerScript;
 
     //-------------------------------------------------------------------------
     void Awake()
@@ -46,6 +47,7 @@ public class DefaultKeyScript : _ConstData
         // Awake throws a NullReferenceException unless an active object named GameStateManager
         // with this component is in the scene.
         g_GameMangerScript = GameObject.Find("GameStateManager").GetComponent<GameStateManager>();
+        g_MinionManagerScript = GameObject.Find("MinionArrayManager").GetComponent<MinionArrayManager>();
 
         startKeyPut = false;
         endKeyPut = false;
@@ -114,6 +116,7 @@ public class DefaultKeyScript : _ConstData
         {
             switch (t_nGameState) {
                 case GAME_STATE_PLAY:
+                case GAME_STATE_TUTORIAL:
                     CheckSwipeDirection();
                     break;
                 default:
@@ -142,9 +145,11 @@ public class DefaultKeyScript : _ConstData
 
                 if (swipeValue > 0) //up swipe
                 {
+                    g_MinionManagerScript.SetHeadMinionDirection(MOVE_DIRECTION_FORWARD);
                 }
                 else if (swipeValue < 0) //down swipe
                 {
+                    g_MinionManagerScript.SetHeadMinionDirection(MOVE_DIRECTION_BACK);
                 }
             }
         }
@@ -156,9 +161,11 @@ public class DefaultKeyScript : _ConstData
 
                 if (swipeValue > 0) //right swipe
                 {
+                    g_MinionManagerScript.SetHeadMinionDirection(MOVE_DIRECTION_RIGHT);
                 }
                 else if (swipeValue < 0)    //left swipe
                 {
+                    g_MinionManagerScript.SetHeadMinionDirection(MOVE_DIRECTION_LEFT);
                 }
             }
         }

@@ -190,9 +190,9 @@ public class ItemManager : _ConstData
             }
             break;
 
-        // The ammo box is the only pickup that starts out moving. YPos doubles as its move
+        // The shotgun bullet is the only item that starts out moving. YPos doubles as its move
         // direction, as the shotgun call passes a MOVE_DIRECTION value there.
-        case ITEM_AMMOBOX :
+        case ITEM_SHOTGUN_BULLET :
             for (int i = 0; i < a_ItemObjArray.Length; i++)
             {
                 if (a_ItemObjArray[i] == null)
@@ -227,7 +227,7 @@ public class ItemManager : _ConstData
             }
             break;
 
-        case ITEM_SHOTGUN_BULLET :
+        case ITEM_AMMOBOX :
             for (int i = 0; i < a_ItemObjArray.Length; i++)
             {
                 if (a_ItemObjArray[i] == null)

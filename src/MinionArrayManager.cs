@@ -521,19 +521,25 @@ public class MinionArrayManager : _ConstData
 
         if (IsTutorial())
         {
+            // The hints: up, right, down, left, then the boost popup, then right (x1) and right again (x2).
             int step = g_UIManagerScript.GetTutorialStep();
-            if (step == 2 && direction == MOVE_DIRECTION_FORWARD || step == 5 && direction == MOVE_DIRECTION_RIGHT
-                || step == 8 && direction == MOVE_DIRECTION_BACK || step == 11 && direction == MOVE_DIRECTION_LEFT)
+            bool hint = step == 2 && direction == MOVE_DIRECTION_FORWARD || step == 5 && direction == MOVE_DIRECTION_RIGHT
+                || step == 8 && direction == MOVE_DIRECTION_BACK || step == 11 && direction == MOVE_DIRECTION_LEFT
+                || (step == 16 || step == 19) && direction == MOVE_DIRECTION_RIGHT;
+            if (step == 2 || step == 5 || step == 8 || step == 11 || step == 14 || step == 16 || step == 19)
             {
-                g_UIManagerScript.SetTutorialStep(step + 1, f_TutorialRunTime);
-            }
-            else if ((step == 16 || step == 19) && boost)
-            {
-                g_UIManagerScript.BoostTutorialStep(step + 1);
-            }
-            else if (step == 2 || step == 5 || step == 8 || step == 11 || step == 14 || step == 16 || step == 19)
-            {
-                return;
+                if (!hint)
+                {
+                    return;
+                }
+                if (step < 14)
+                {
+                    g_UIManagerScript.SetTutorialStep(step + 1, f_TutorialRunTime);
+                }
+                else
+                {
+                    g_UIManagerScript.BoostTutorialStep(step + 1);
+                }
             }
         }
         else if (!b_KeyInputState)
@@ -809,8 +815,8 @@ public class MinionArrayManager : _ConstData
                 return;
             }
         }
-        int doorY = g_HeadMinion.GetCurYPos();
-        int doorX = g_HeadMinion.GetCurXPos();
+        int doorY = g_HeadMinion.GetYPos();
+        int doorX = g_HeadMinion.GetXPos();
         for (int k = n_SnakeTailCount - 1; k > 0; k--)
         {
             a_SnakeTailArray[k, 0] = a_SnakeTailArray[k - 1, 0];

@@ -316,6 +316,8 @@ public class MonsterArrayManager : _ConstData
                 a_MonsterObjArray[i].SetMonsterScript(type);
                 a_MonsterObjArray[i].SetMonsterState(MONSTER_STATE_CREATE);
                 a_MonsterObjArray[i].transform.GetComponentInChildren<CapsuleCollider>().enabled = true;
+                // Each monster placed on the map counts, so a hit checks the real number left.
+                n_CurOnMapMonCount++;
                 
                 break;
             }

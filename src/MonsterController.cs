@@ -109,9 +109,9 @@ public class MonsterController : _ConstData
     {
         SetMonsterMotion(MONSTER_ANI_STATE_ENCOUNT);
         yield return new WaitForSeconds(0.5f);
-        // monsterAction is still StandUp here, so this stops StandUp and starts StandUp again,
-        // repeating the encounter motion every 0.5 seconds.
+        // Once up, the monster waits before it starts to turn.
         StopActionRoutine();
+        monsterAction = MonsterActions.Wait;
         StartCoroutine(StartAction());
         yield return null;
     }

@@ -735,7 +735,7 @@ public partial class UIManagerGameScene : _ConstData
 					g_AudioManagerScript.Audio_Play_Effect (AUDIO_EFFECT_OPEN_CHAIN_LOCKER);
 					g_StageManagerScript.SetChaindUnlockAppear ();
 					g_StageManagerScript.SetFloorInfo (GameManager.Instance.N_Selected_Floor);
-					StartCoroutine (GameStartFadeInOut ());
+					StartCoroutine (GameStart_Floor ());
 					obj_Btn_PurchaseKey.SetActive (false);
 					obj_Btn_Normal_PurchaseKey.SetActive (true);
 				} else {
@@ -746,7 +746,7 @@ public partial class UIManagerGameScene : _ConstData
 			} else {
 				UnactiveIntroImg ();
 				g_AudioManagerScript.ToGamePlaying (1f);
-				StartCoroutine (GameStartFadeInOut ());
+				StartCoroutine (GameStart_Floor ());
 				obj_Btn_PurchaseKey.SetActive (false);
 				obj_Btn_Normal_PurchaseKey.SetActive (true);
 			}

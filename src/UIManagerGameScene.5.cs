@@ -207,7 +207,7 @@ public partial class UIManagerGameScene : _ConstData{
             } else if (stateNum == 3){
                 g_GameMangerScript.SetGameState (GAME_STATE_SUGGEST_PREMINUM_CHARACTER);
             }
-            StartCoroutine (PopupActive (stateNum));
+            StartCoroutine (OpenPopupUI (stateNum));
         } else {
             StartCoroutine (PopupUnactive ());
         }
