@@ -106,8 +106,9 @@ namespace Host
             scripts.Add(Obj<ItemManager>("ItemManager"));
             scripts.Add(Obj<MonsterArrayManager>("MonsterArrayManager"));
 
-            // The map origin is cell [0, 0]; the preview, elevator, selecter and gacha stand apart from the map.
-            GameObject origin = Obj("MinionCreatePos", Vector3.zero);
+            // The map origin is cell [0, 0], away from the screen's placeholders at the world origin; the preview,
+            // elevator, selecter and gacha stand apart from the map too.
+            GameObject origin = Obj("MinionCreatePos", new Vector3(100, 0, 100));
             MinionArrayManager minions = Obj<MinionArrayManager>("MinionArrayManager");
             minions.g_MinionCreatePos = origin;
             minions.obj_PreviewPos = Obj("PreviewPos", new Vector3(-20, 0, 0));
@@ -187,10 +188,10 @@ namespace Host
             for (int i = 0; i < numbers.arrayFloorNumber.Length; i++) numbers.arrayFloorNumber[i] = Engine.MakePrefab(new GameObject("FloorNum_" + i, typeof(FloorNumberController)));
 
             // What the Inspector would hold: sizes of the arrays the code indexes, components the code gets from them.
-            foreach (Component script in scripts) Inspector.Fill(script,
+            foreach (Component script in scripts) (script == stage ? (Action<Component, object[]>)Inspector.FillScreen : Inspector.Fill)(script, new object[] {
                 "obj_Floor_State", 4, "array_Elevator_Light", 2, "array_White_Key", 3, "array_Black_Key", 3,
                 "SFX_Audio", 4, "audio_Once_SFX", 25, "obj_FloorClearKeyPos", 4,
-                "BGM_Game_Wait", new[] { typeof(AudioSource) }, "BGM_Game_Play", new[] { typeof(AudioSource) });
+                "BGM_Game_Wait", new[] { typeof(AudioSource) }, "BGM_Game_Play", new[] { typeof(AudioSource) } });
             Inspector.FillScreen(ui, "a_Stage_RedDot", 6, "rankNumObj", 5, "a_PlayerSpriteIcon", 38);
             foreach (GameObject go in new[] { GameObject.Find("CapsueMachine"), selecter, door, input, GameObject.Find("LeanTouch") })
             {

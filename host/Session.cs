@@ -83,11 +83,12 @@ quit                   leave";
 
         static IEnumerable<string> Visible()
         {
-            // UI sits in screen pixels; a button moved past the edge is out of sight.
+            // UI sits in screen pixels (a panel's buttons near its own origin); a button moved well past the
+            // edge, where the screens park them, is out of sight.
             foreach (GameObject go in Inspector.Placeholders)
             {
                 Vector3 p = go ? go.transform.position : Vector3.zero;
-                if (go && go.activeInHierarchy && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height) yield return go.name;
+                if (go && go.activeInHierarchy && p.x > -250 && p.x < Screen.width + 250 && p.y > -250 && p.y < Screen.height + 250) yield return go.name;
             }
         }
 
@@ -251,6 +252,16 @@ quit                   leave";
                 ShowMap();
             }
             m_Out.WriteLine("shown: " + string.Join(", ", Visible()));
+            foreach (FloorController floor in Object.FindObjectsOfType<FloorController>())
+            {
+                string digits = "";
+                foreach (Transform digit in floor.GetFloorNumParentObj().transform) if (digit.gameObject.activeSelf) digits += digit.name.Replace("FloorNum_", "").Replace("(Clone)", "");
+                m_Out.WriteLine("elevator floor " + floor.GetFloorNum() + " at y " + floor.transform.localPosition.y.ToString("0") + ", digits " + digits);
+            }
+            foreach (TextMesh text in Object.FindObjectsOfType<TextMesh>())
+            {
+                if (!string.IsNullOrEmpty(text.text)) m_Out.WriteLine("text " + text.name + ": " + text.text);
+            }
             foreach (Text text in Object.FindObjectsOfType<Text>())
             {
                 if (!string.IsNullOrEmpty(text.text)) m_Out.WriteLine("text " + text.name + ": " + text.text);

@@ -430,14 +430,14 @@ public partial class UIManagerGameScene : _ConstData
                 if (MinusPlayerKey(GameManager.Instance.N_Next_Floor_Need_Key_Count))
                 {
                     StartCoroutine(ShowAds("play"));
-                    StartCoroutine(NextStageStartFadeInOut());
+                    StartCoroutine(NextFloorClearMenuGo());
                 }
                 else
                     g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_BUTTON_ALERT);
             }
             else
             {
-                StartCoroutine(NextStageStartFadeInOut());
+                StartCoroutine(NextFloorClearMenuGo());
             }
         }
         else if (btnNum == 1)
@@ -447,7 +447,7 @@ public partial class UIManagerGameScene : _ConstData
             if (b_CanInputBtn)
             {
                 b_CanInputBtn = false;
-                StartCoroutine(SameStageRestartFadeInOut());
+                StartCoroutine(StartGame());
             }
         }
         else if (btnNum == 2)
@@ -455,7 +455,7 @@ public partial class UIManagerGameScene : _ConstData
             if (b_CanInputBtn)
             {
                 b_CanInputBtn = false;
-                StartCoroutine(BackToHomeFadeInOut());
+                StartCoroutine(FailStageOff());
             }
         }
         else if (btnNum == 3)
@@ -476,11 +476,11 @@ public partial class UIManagerGameScene : _ConstData
     {
         if (btnNum == 0)
         {
-            StartCoroutine(SameStageRestartFadeInOut());
+            StartCoroutine(StartGame());
         }
         else if (btnNum == 1)
         {
-            StartCoroutine(BackToHomeFadeInOut());
+            StartCoroutine(FailStageOff());
         }
         else if(btnNum == 2)
         {
@@ -495,7 +495,7 @@ public partial class UIManagerGameScene : _ConstData
             else
             {
                 // 스테이지 진행
-                StartCoroutine(NextStageStartByAdFadeInOut());
+                StartCoroutine(NextFloorMenuGo());
             }
         }
     }
@@ -576,7 +576,8 @@ public partial class UIManagerGameScene : _ConstData
         if (GameManager.Instance.b_Main_Story)
         {
             GameManager.Instance.N_Manage_Num = MANAGE_STAGE;
-            GameManager.Instance.N_UnLockedFloorNum = GameManager.Instance.N_Selected_Floor;
+            if (GameManager.Instance.N_UnLockedFloorNum < GameManager.Instance.N_Selected_Floor)
+                GameManager.Instance.N_UnLockedFloorNum = GameManager.Instance.N_Selected_Floor;
             GameManager.Instance.SaveData.SaveData_Play_Once_Stage = 1;
             GameManager.Instance.Save();
         }
@@ -599,7 +600,8 @@ public partial class UIManagerGameScene : _ConstData
         if (GameManager.Instance.b_Main_Story)
         {
             GameManager.Instance.N_Manage_Num = MANAGE_STAGE;
-            GameManager.Instance.N_UnLockedFloorNum = GameManager.Instance.N_Selected_Floor;
+            if (GameManager.Instance.N_UnLockedFloorNum < GameManager.Instance.N_Selected_Floor)
+                GameManager.Instance.N_UnLockedFloorNum = GameManager.Instance.N_Selected_Floor;
             GameManager.Instance.SaveData.SaveData_Play_Once_Stage = 1;
             GameManager.Instance.Save();
         }
@@ -770,12 +772,12 @@ public partial class UIManagerGameScene : _ConstData
 
     public void FloorClearStart()
     {
-        StartCoroutine(FloorClearFadeInOut());
+        StartCoroutine(StageClearPanelActive());
     }
 
     public void NextStageStart()
     {
-        StartCoroutine(NextStageDirectStartFadeInOut());
+        StartCoroutine(NextFloor());
     }
 
     public void ConsoleAppend(string text)

@@ -288,7 +288,7 @@ public partial class UIManagerGameScene : _ConstData{
     }
 
     public void NextStageStartByAd(){
-        StartCoroutine (NextStageStartByAdFadeInOut());
+        StartCoroutine (NextFloorMenuGo());
     }
 
     public void StopBgmInGame(){

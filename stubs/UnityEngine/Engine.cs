@@ -446,7 +446,7 @@ namespace UnityEngine
             List<Collider> colliders = new List<Collider>();
             foreach (Component c in s_Components)
             {
-                if (c is Collider col && !c.m_Destroyed && col.enabled && c.gameObject.activeInHierarchy) colliders.Add(col);
+                if (c is Collider col && !c.m_Destroyed && col.enabled && c.gameObject.activeInHierarchy && Started(c.gameObject)) colliders.Add(col);
             }
             Dictionary<long, KeyValuePair<Collider, Collider>> now = new Dictionary<long, KeyValuePair<Collider, Collider>>();
             Vector3[] centers = new Vector3[colliders.Count];
@@ -485,6 +485,16 @@ namespace UnityEngine
                 SendToScripts(a.gameObject, "OnTriggerEnter", b);
                 if (!b.m_Destroyed) SendToScripts(b.gameObject, "OnTriggerEnter", a);
             }
+        }
+
+        /// <summary>As in Unity, an object made this frame gets its Start before its first physics step.</summary>
+        static bool Started(GameObject go)
+        {
+            foreach (Component c in go.m_Components)
+            {
+                if (c is MonoBehaviour mb && mb.enabled && !mb.m_Started) return false;
+            }
+            return true;
         }
 
         static Collider FindCollider(int id)
