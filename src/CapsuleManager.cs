@@ -325,10 +325,13 @@ public class CapsuleManager : _ConstData {
                 n_ResultGachaType = MINION_TYPE_CHICKENMAN;
                 GameManager.Instance.SaveData.SaveData_Season_Character_01_Get = true;
                 MinionIsUnLockd(n_ResultGachaType);
-                // Here the count rises before the unlock check and regardless of its result,
-                // unlike RandomCharacter.
-                GameManager.Instance.SaveData.SaveData_Had_Character_Count++;
+                // The owned count rises only for a character that was not owned yet, as in
+                // RandomCharacter.
                 bool newChar = GameManager.Instance.SaveData.CheckCharacterUnlock(n_ResultGachaType);
+                if (newChar)
+                {
+                    GameManager.Instance.SaveData.SaveData_Had_Character_Count++;
+                }
                 GameManager.Instance.Save();
 
                 g_UIManagerScript.SeasonCharacterBtnAppear(true);
@@ -341,8 +344,11 @@ public class CapsuleManager : _ConstData {
                 n_ResultGachaType = MINION_TYPE_GOLDSKLLY;
                 GameManager.Instance.SaveData.SaveData_Season_Character_02_Get = true;
                 MinionIsUnLockd(n_ResultGachaType);
-                GameManager.Instance.SaveData.SaveData_Had_Character_Count++;
                 bool newChar = GameManager.Instance.SaveData.CheckCharacterUnlock(n_ResultGachaType);
+                if (newChar)
+                {
+                    GameManager.Instance.SaveData.SaveData_Had_Character_Count++;
+                }
 
                 GameManager.Instance.Save();
 
@@ -356,8 +362,11 @@ public class CapsuleManager : _ConstData {
                 n_ResultGachaType = MINION_TYPE_MRSUSHI;
                 GameManager.Instance.SaveData.SaveData_Season_Character_03_Get = true;
                 MinionIsUnLockd(n_ResultGachaType);
-                GameManager.Instance.SaveData.SaveData_Had_Character_Count++;
                 bool newChar = GameManager.Instance.SaveData.CheckCharacterUnlock(n_ResultGachaType);
+                if (newChar)
+                {
+                    GameManager.Instance.SaveData.SaveData_Had_Character_Count++;
+                }
                 GameManager.Instance.Save();
 
                 g_UIManagerScript.SeasonCharacterBtnAppear(true);
@@ -370,8 +379,11 @@ public class CapsuleManager : _ConstData {
                 n_ResultGachaType = MINION_TYPE_NACHOS;
                 GameManager.Instance.SaveData.SaveData_Season_Character_04_Get = true;
                 MinionIsUnLockd(n_ResultGachaType);
-                GameManager.Instance.SaveData.SaveData_Had_Character_Count++;
                 bool newChar = GameManager.Instance.SaveData.CheckCharacterUnlock(n_ResultGachaType);
+                if (newChar)
+                {
+                    GameManager.Instance.SaveData.SaveData_Had_Character_Count++;
+                }
                 GameManager.Instance.Save();
 
                 g_UIManagerScript.SeasonCharacterBtnAppear(true);

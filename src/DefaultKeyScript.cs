@@ -117,6 +117,7 @@ public class DefaultKeyScript : _ConstData
             switch (t_nGameState) {
                 case GAME_STATE_PLAY:
                 case GAME_STATE_TUTORIAL:
+                case GAME_STATE_CHEARACTER_SELECT_ING:
                     CheckSwipeDirection();
                     break;
                 default:
@@ -145,11 +146,11 @@ public class DefaultKeyScript : _ConstData
 
                 if (swipeValue > 0) //up swipe
                 {
-                    g_MinionManagerScript.SetHeadMinionDirection(MOVE_DIRECTION_FORWARD);
+                    g_MinionManagerScript.SetSwipeDirection(MOVE_DIRECTION_FORWARD);
                 }
                 else if (swipeValue < 0) //down swipe
                 {
-                    g_MinionManagerScript.SetHeadMinionDirection(MOVE_DIRECTION_BACK);
+                    g_MinionManagerScript.SetSwipeDirection(MOVE_DIRECTION_BACK);
                 }
             }
         }
@@ -161,11 +162,11 @@ public class DefaultKeyScript : _ConstData
 
                 if (swipeValue > 0) //right swipe
                 {
-                    g_MinionManagerScript.SetHeadMinionDirection(MOVE_DIRECTION_RIGHT);
+                    g_MinionManagerScript.SetSwipeDirection(MOVE_DIRECTION_RIGHT);
                 }
                 else if (swipeValue < 0)    //left swipe
                 {
-                    g_MinionManagerScript.SetHeadMinionDirection(MOVE_DIRECTION_LEFT);
+                    g_MinionManagerScript.SetSwipeDirection(MOVE_DIRECTION_LEFT);
                 }
             }
         }

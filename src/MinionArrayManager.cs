@@ -60,6 +60,9 @@ public class MinionArrayManager : _ConstData
     bool b_HeadWeapon;
     bool b_ExitPos;
     bool b_TutorialDone;
+    bool b_SelecterShown;
+    int n_SelecterIndex;
+    MinionController[] a_SelecterArray;
 
     void Awake()
     {
@@ -81,6 +84,7 @@ public class MinionArrayManager : _ConstData
         }
 
         n_SelectedCharacterNum = GameManager.Instance.N_PlayerCharacter;
+        a_SelecterArray = new MinionController[array_Minion.Length];
     }
 
     void Update()
@@ -91,6 +95,10 @@ public class MinionArrayManager : _ConstData
         }
 
         int state = g_GameMangerScript.GetGameState();
+        if (state == GAME_STATE_CHEARACTER_SELECT_ING && !b_SelecterShown)
+        {
+            CreateSelecterCharacters();
+        }
         if (g_HeadMinion == null || (state != GAME_STATE_PLAY && state != GAME_STATE_STAGE_CLEAR))
         {
             return;
@@ -201,6 +209,7 @@ public class MinionArrayManager : _ConstData
         }
         g_HeadMinion = null;
         b_HeadPending = false;
+        b_SelecterShown = false;
         a_TailList.Clear();
         n_SnakeTailCount = 0;
         System.Array.Clear(a_VictimArray, 0, a_VictimArray.Length);
@@ -297,38 +306,43 @@ public class MinionArrayManager : _ConstData
 
     /// <summary>
     /// The character select lineup: every character in code order, tagged Minion so the selecter
-    /// in front reacts to it, moved along by SetSelecterChatacterDefaultPos.
+    /// in front of it reacts to the one that stands there.
     /// </summary>
-    public void SetSelecterChatacterDefaultPos()
+    void CreateSelecterCharacters()
     {
         AllRemoveGameObjMinion();
-        int start = 0;
         for (int i = 0; i < array_Minion.Length; i++)
         {
-            if (MINION_TYPE_SECURITY + i == GameManager.Instance.N_PlayerCharacter)
-            {
-                start = i;
-            }
+            a_SelecterArray[i] = CreateShowMinion(MINION_TYPE_SECURITY + i, obj_SelecterPos.transform.position, 180f);
+            a_SelecterArray[i].tag = "Minion";
         }
-        for (int i = 0; i < array_Minion.Length; i++)
-        {
-            MinionController minion = CreateShowMinion(MINION_TYPE_SECURITY + i, obj_SelecterPos.transform.position + new Vector3((i - start) * f_SelecterGap, 0, 0), 180f);
-            minion.tag = "Minion";
-        }
+        b_SelecterShown = true;
+        SetSelecterChatacterDefaultPos();
     }
 
     /// <summary>
-    /// Slides the character select lineup by one character; direction 1 brings the next one in
-    /// front, -1 the one before.
+    /// Puts the lineup back with the player character in front of the selecter.
     /// </summary>
-    public void MoveSelecterCharacter(int direction)
+    public void SetSelecterChatacterDefaultPos()
     {
-        for (int i = 0; i < a_MinionObjArray.Length; i++)
+        n_SelecterIndex = GameManager.Instance.N_PlayerCharacter - MINION_TYPE_SECURITY;
+        MoveSelecterCharacter(0);
+    }
+
+    /// <summary>
+    /// Slides the lineup by one character; direction 1 brings the next one in front, -1 the one
+    /// before, within the lineup.
+    /// </summary>
+    void MoveSelecterCharacter(int direction)
+    {
+        if (!b_SelecterShown)
         {
-            if (a_MinionObjArray[i] != null)
-            {
-                a_MinionObjArray[i].transform.DOMoveX(a_MinionObjArray[i].transform.position.x - direction * f_SelecterGap, 0.3f);
-            }
+            return;
+        }
+        n_SelecterIndex = Mathf.Clamp(n_SelecterIndex + direction, 0, a_SelecterArray.Length - 1);
+        for (int i = 0; i < a_SelecterArray.Length; i++)
+        {
+            a_SelecterArray[i].transform.DOMoveX(obj_SelecterPos.transform.position.x + (i - n_SelecterIndex) * f_SelecterGap, direction == 0 ? 0f : 0.3f);
         }
     }
 
@@ -507,11 +521,18 @@ public class MinionArrayManager : _ConstData
     }
 
     /// <summary>
-    /// A swipe in play (DefaultKeyScript). A swipe along the way the hero already runs is a boost;
-    /// any other turns the hero. On floor 1 the tutorial takes only the swipe its hint shows.
+    /// A swipe (DefaultKeyScript). In the character select it slides the lineup. In play a swipe
+    /// along the way the hero already runs is a boost; any other turns the hero. On floor 1 the
+    /// tutorial takes only the swipe its hint shows.
     /// </summary>
-    public void SetHeadMinionDirection(int direction)
+    public void SetSwipeDirection(int direction)
     {
+        if (g_GameMangerScript.GetGameState() == GAME_STATE_CHEARACTER_SELECT_ING)
+        {
+            MoveSelecterCharacter(direction == MOVE_DIRECTION_LEFT ? 1 : (direction == MOVE_DIRECTION_RIGHT ? -1 : 0));
+            return;
+        }
+
         if (g_HeadMinion == null || b_HeadPending || g_HeadMinion.GetMinionState() == MinionState.DIE_ON)
         {
             return;

@@ -498,7 +498,7 @@ public partial class UIManagerGameScene : _ConstData
 			case 9035:
 			case 9036:
 			case 9044:
-			StartCoroutine(BackToSelectStage());
+			StartCoroutine(BackToIntroSequence());
 			break;
 			case 9041 :
 			g_GameMangerScript.SetGameState (GAME_STATE_SETTING);
@@ -507,7 +507,7 @@ public partial class UIManagerGameScene : _ConstData
 			b_CanInputBtn = true;
 			break;
 			case 9029 :
-			StartCoroutine(CharacterChooseBackToSelectStage());
+			StartCoroutine(CharacterChooseBackToSelectStageSequence());
 			break;
 
             case 9045:
@@ -518,7 +518,7 @@ public partial class UIManagerGameScene : _ConstData
 			// GAME_STATE_CHEARACTER_SELECT_ING is checked in default, so a state value that
 			// matches none of the listed cases still takes the character-back path.
 			if (t_nGameState == GAME_STATE_CHEARACTER_SELECT_ING) {
-				StartCoroutine(CharacterChooseBackToSelectStage());
+				StartCoroutine(CharacterChooseBackToSelectStageSequence());
 			}
 			break;
 			}
@@ -758,7 +758,7 @@ public partial class UIManagerGameScene : _ConstData
 			n_FinalChooseMinionType = n_ChooseMinionType;
 			g_MinionManagerScript.SetChangeMinionType (n_FinalChooseMinionType);
 			TextNew (false, string.Empty, string.Empty);
-			StartCoroutine(CharacterChooseBackToSelectStage());
+			StartCoroutine(CharacterChooseBackToSelectStageSequence());
 			break;
 
 			//map select btn
@@ -1141,13 +1141,14 @@ public partial class UIManagerGameScene : _ConstData
 		b_CanInputBtn = false;
 	}
 
-	// 캐릭터 선택 화면: 선택 줄을 세우고 버튼을 바꿈
+	// 캐릭터 선택 화면 버튼: 메인 버튼은 빠지고 선택, 뒤로 버튼이 들어옴
 	void SetDefaultBtn(){
 		SetIntroBtnsActive (false);
+		SetAdFreeKeyBtnOut ();
 		obj_Btn_Back.SetActive (true);
-		obj_Btn_Play.SetActive (true);
+		GameObjectYAxisMove (obj_Btn_Back, f_Btn_Bottom_In_Pos, 0.3f);
+		GameObjectYAxisMove (obj_Btn_Select, f_Btn_Bottom_In_Pos, 0.3f);
 		g_StageManagerScript.BackPanelMoveOut ();
-		g_MinionManagerScript.SetSelecterChatacterDefaultPos ();
 	}
 
 	void FadeInOut(bool fadeOut){

@@ -488,7 +488,7 @@ public partial class UIManagerGameScene : _ConstData
 
 	public void Restart()	//팝업창에서 다시하기 버튼 누르면 팝업창 나타났다 사라짐. 클리어 상태면 바로 넘어감
 	{		
-		StartCoroutine (BackToSelectStage ());
+		StartCoroutine (BackToIntroSequence ());
 	}
 
 	#endregion

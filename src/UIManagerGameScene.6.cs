@@ -284,6 +284,7 @@ public partial class UIManagerGameScene : _ConstData
         this.GameObjectYAxisMove(this.obj_Btn_Select, this.f_Btn_Bottom_Out_Pos, 0.0f);
         // Play, leaderboard, achievement, gacha and settings come in. The back and gacha sub
         // buttons stay out.
+        this.SetIntroBtnsActive(true);
         this.GameObjectYAxisMove(this.obj_Btn_Play, this.f_Btn_Bottom_In_Pos, 0.0f);
         this.GameObjectYAxisMove(this.obj_Btn_LeaderBoard, this.f_Btn_Bottom_In_Pos, 0.0f);
         this.GameObjectYAxisMove(this.obj_Btn_Achievement, this.f_Btn_Bottom_In_Pos, 0.0f);
