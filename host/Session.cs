@@ -19,7 +19,8 @@ frames N               run N frames
 key escape             press Escape (the Android back button)
 swipe up|down|left|right
 tap                    touch the middle of the screen
-click [OBJECT.]METHOD [INT]   press a button: call that public method (on UI_Manager_Script by default)
+click [OBJECT.]METHOD [ARG]   press a button: call that public method (on UI_Manager_Script by default)
+                       with its int or true/false argument
 type TEXT              type into the open input field
 pause on|off           the app goes to the background and comes back
 show                   print what the screen shows
@@ -118,6 +119,7 @@ quit                   leave";
                     break;
                 case "click":
                     Click(rest);
+                    Frames(1);
                     break;
                 case "type":
                     foreach (InputField field in Object.FindObjectsOfType<InputField>()) field.text = rest;
@@ -167,7 +169,7 @@ quit                   leave";
                 target = method.Substring(0, dot);
                 method = method.Substring(dot + 1);
             }
-            object[] args = parts.Length > 1 ? new object[] { int.Parse(parts[1]) } : new object[0];
+            object[] args = parts.Length < 2 ? new object[0] : parts[1] == "true" || parts[1] == "false" ? new object[] { parts[1] == "true" } : new object[] { int.Parse(parts[1]) };
             GameObject go = GameObject.Find(target);
             if (go == null)
             {
@@ -243,6 +245,14 @@ quit                   leave";
                 GameManager gm = GameManager.Instance;
                 m_Out.WriteLine("save: keys " + gm.N_keyCount + ", unlocked floor " + gm.N_UnLockedFloorNum + ", cleared floor " + gm.N_ClearedFloorNum
                     + ", nickname '" + gm.SaveData.SaveData_NickName + "'");
+            }
+            GameObject audio = GameObject.Find("AudioManager");
+            if (audio != null)
+            {
+                AudioSource bgm = audio.GetComponent<AudioManager>().BGM_Game_Play.GetComponent<AudioSource>();
+                m_Out.WriteLine("sound: bgm " + (bgm.isPlaying ? "playing" : "paused") + ", effects " + (GameManager.Instance.B_SoundEffect_On ? "on" : "off")
+                    + ", mixer " + (UnityEngine.Audio.AudioMixerSnapshot.Current != null ? UnityEngine.Audio.AudioMixerSnapshot.Current.name : "-")
+                    + ", time scale " + Time.timeScale + ", effects played " + AudioSource.Played.Count);
             }
             GameObject states = GameObject.Find("GameStateManager");
             if (states != null)

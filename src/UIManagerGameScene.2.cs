@@ -519,6 +519,8 @@ public partial class UIManagerGameScene : _ConstData
 			// matches none of the listed cases still takes the character-back path.
 			if (t_nGameState == GAME_STATE_CHEARACTER_SELECT_ING) {
 				StartCoroutine(CharacterChooseBackToSelectStageSequence());
+			} else {
+				b_CanInputBtn = true;
 			}
 			break;
 			}
@@ -869,9 +871,9 @@ public partial class UIManagerGameScene : _ConstData
 			g_AudioManagerScript.Audio_Play_Effect (AUDIO_EFFECT_BUTTON);
 			SetGamePause (false);
 		}else if(num == 3){
-			StartCoroutine(OnPauseBackHomeFadeInOut ());
+			StartCoroutine(StageRestartOnGame ());
 		}else if(num==4){
-			StartCoroutine(OnPauseRestartFadeInOut ());
+			StartCoroutine(StartGame ());
 		}
 	}
 	#endregion

@@ -318,7 +318,7 @@ public partial class UIManagerGameScene : _ConstData
 		if (b_CanInputBtn) {
 			b_CanInputBtn = false;
 			b_CanPopupCrossPromotion = false;
-			StartCoroutine (StartSetting ());
+			StartCoroutine (GameStart_Setting ());
 		}
 	}
 

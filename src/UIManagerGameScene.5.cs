@@ -94,19 +94,19 @@ public partial class UIManagerGameScene : _ConstData{
             case 9034:
             case 9035:
             case 9036:
-                StartCoroutine(BackToSelectStage()); 
+                StartCoroutine(BackToIntroSequence()); 
                 break;
             case 9044:
-                StartCoroutine(BackToSelectStage());
+                StartCoroutine(BackToIntroSequence());
                 break;
             case 9047:
                 KeyPopupOFF();
                 break;
             case 9014:
-                StartCoroutine(CharacterChooseBackToSelectStage());
+                StartCoroutine(CharacterChooseBackToSelectStageSequence());
                 break;
             case 9029:
-                StartCoroutine(CharacterChooseBackToSelectStage());
+                StartCoroutine(CharacterChooseBackToSelectStageSequence());
                 break;
             case 9020:
                 if(b_IsUITutorialDone)
@@ -117,7 +117,7 @@ public partial class UIManagerGameScene : _ConstData{
                 break;
             case 9031:
                 if(b_CanInputBtn)
-                    StartCoroutine(BackToHomeFadeInOut ());
+                    StartCoroutine(FailStageOff ());
                 break;
             case 9045:
                 CloseCoupon();

@@ -187,5 +187,7 @@ namespace UnityEngine.Audio
         public static AudioMixerSnapshot Current { get; private set; }
 
         public void TransitionTo(float timeToReach) { Current = this; }
+
+        internal static void Reset() { Current = null; }
     }
 }

@@ -62,6 +62,9 @@ namespace UnityEngine
             LoadedScene = -1;
             Time.Reset();
             Input.Clear();
+            AudioSource.Played.Clear();
+            GUI.Drawn.Clear();
+            Audio.AudioMixerSnapshot.Reset();
             foreach (Action reset in s_ResetHooks) reset();
         }
 
