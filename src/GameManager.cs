@@ -36,7 +36,7 @@ public class GameManager : _ConstData
     public int N_MapLastXWidth = 6;
     public int N_MapStartYHeight = 0;
     public int N_MapLastYHeight = 8;
-    public int N_NoMoreFloorNum = 4;                    // 마지막 층 + 1
+    public int N_NoMoreFloorNum = 5;                    // 마지막 층 + 1
 
     // 현재 층 (StageJson/FloorDB)
     public float F_FloorLimitTime;

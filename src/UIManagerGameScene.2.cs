@@ -147,7 +147,7 @@ public partial class UIManagerGameScene : _ConstData
 				if (GameManager.Instance.N_Selected_Floor > _ADUnlockStage && GameManager.Instance.B_server_info_View_CrossPromotion) {
 					int rand = g_MinionManagerScript.RandomRange (0, 100);
 					if (rand <= GameManager.Instance.N_server_info_CrossPromotion_percent) {
-						Invoke ("CrossPromotionConnect", 1f);
+						Invoke ("CheckCrossPromoiotionPopup", 1f);
 					}
 				}
 			}

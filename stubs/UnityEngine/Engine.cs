@@ -63,6 +63,7 @@ namespace UnityEngine
             Time.Reset();
             Input.Clear();
             AudioSource.Played.Clear();
+            Debug.Lines.Clear();
             GUI.Drawn.Clear();
             Audio.AudioMixerSnapshot.Reset();
             foreach (Action reset in s_ResetHooks) reset();
