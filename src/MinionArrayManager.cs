@@ -57,7 +57,6 @@ public class MinionArrayManager : _ConstData
 
     bool b_HeadPending;
     bool b_KeyInputState;
-    bool b_HeadWeapon;
     bool b_ExitPos;
     bool b_TutorialDone;
     bool b_SelecterShown;
@@ -363,15 +362,7 @@ public class MinionArrayManager : _ConstData
         GameManager.Instance.N_PlayerCharacter = minionType;
         GameManager.Instance.SaveData.SaveData_Player_Character = minionType;
         GameManager.Instance.Save();
-
-        for (int i = 0; i < GameManager.Instance.g_Character_Data.Length; i++)
-        {
-            if (GameManager.Instance.g_Character_Data[i].n_TypeNum == minionType)
-            {
-                GameManager.Instance.F_MinionMoveSpeed = GameManager.Instance.g_Character_Data[i].f_Speed;
-                GameManager.Instance.F_MinionBoostTime = GameManager.Instance.g_Character_Data[i].f_BoostTime;
-            }
-        }
+        HeadMinionSpeedDefault();
     }
 
     /// <summary>
@@ -477,7 +468,6 @@ public class MinionArrayManager : _ConstData
     public void HeadMinionSetDefaultState()
     {
         n_HeadDirection = MOVE_DIRECTION_NULL;
-        b_HeadWeapon = false;
         b_ExitPos = false;
         CancelInvoke("ChainSawDisapper");
         HeadMinionSpeedDefault();
@@ -729,7 +719,6 @@ public class MinionArrayManager : _ConstData
     /// </summary>
     public void HeadMinionWeaponIsVisble(bool state)
     {
-        b_HeadWeapon = state;
         g_HeadMinion.SetVisibleSword(g_HeadMinion.GetMinionType(), state, state ? 1 : 0);
         if (state && GameManager.Instance.N_PlayerCharacter == MINION_TYPE_SWAT)
         {

@@ -10,19 +10,12 @@ namespace DG.Tweening
 {
     public enum RotateMode
     {
-        Fast = 0,
-        FastBeyond360 = 1,
-        WorldAxisAdd = 2,
-        LocalAxisAdd = 3
+        Fast = 0
     }
 
     public enum AxisConstraint
     {
-        None = 0,
-        X = 2,
-        Y = 4,
-        Z = 8,
-        W = 16
+        None = 0
     }
 
     public abstract class Tween
@@ -121,7 +114,6 @@ namespace DG.Tweening
         {
             Quaternion from = target.rotation;
             Vector3 dir = towards - target.position;
-            if (axisConstraint == AxisConstraint.Y) dir.y = 0f;
             Quaternion to = dir.sqrMagnitude > 0f ? Quaternion.LookRotation(dir, up ?? Vector3.up) : from;
             return Tween.Run(target, duration, k => target.rotation = k >= 1f ? to : Quaternion.Slerp(from, to, k));
         }

@@ -18,7 +18,7 @@ namespace Lean
 
     public class LeanTouch : MonoBehaviour
     {
-        public const float TapDistance = 10f;
+        const float TapDistance = 10f;
 
         public static Action<LeanFinger> OnFingerDown;
         public static Action<LeanFinger> OnFingerTap;

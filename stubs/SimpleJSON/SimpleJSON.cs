@@ -1,6 +1,6 @@
 // Stand-in for the SimpleJSON library: JSON.Parse / JSONNode.Parse hand the text to System.Text.Json and wrap
 // the result. Reading is by int index and string key; a missing key or index, a JSON null, or text that is
-// not JSON gives an empty node (Value "", AsInt 0, AsFloat 0, Count 0) that compares equal to null.
+// not JSON gives an empty node (Value "", AsInt 0, AsFloat 0) that compares equal to null.
 using System;
 using System.Globalization;
 using System.Text.Json;
@@ -54,17 +54,6 @@ namespace SimpleJSON
                 JsonNode found;
                 if (obj == null || aKey == null || !obj.TryGetPropertyValue(aKey, out found)) return new JSONNode(null);
                 return new JSONNode(found);
-            }
-        }
-
-        /// <summary>Number of array elements or object members; 0 for anything else.</summary>
-        public virtual int Count
-        {
-            get
-            {
-                if (m_Node is JsonArray array) return array.Count;
-                if (m_Node is JsonObject obj) return obj.Count;
-                return 0;
             }
         }
 

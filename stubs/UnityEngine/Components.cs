@@ -10,7 +10,6 @@ namespace UnityEngine
     public sealed class Camera : Behaviour
     {
         public float orthographicSize { get; set; } = 5f;
-        public bool orthographic { get; set; } = true;
         public int pixelWidth { get { return Screen.width; } }
         public int pixelHeight { get { return Screen.height; } }
 
@@ -22,32 +21,23 @@ namespace UnityEngine
         }
     }
 
-    public class Shader : Object
-    {
-        public static Shader Find(string name) { return new Shader { name = name }; }
-    }
+    public class Shader : Object { }
 
     public class Material : Object
     {
         public Shader shader { get; set; }
-        public Color color { get; set; } = Color.white;
     }
 
     public class Renderer : Component
     {
         Material m_Material;
-        public bool enabled { get; set; } = true;
         public Material material { get { return m_Material ?? (m_Material = new Material()); } set { m_Material = value; } }
     }
 
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
 
-    public sealed class SpriteRenderer : Renderer
-    {
-        public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
-    }
+    public sealed class SpriteRenderer : Renderer { }
 
     public class Texture : Object
     {
@@ -92,13 +82,10 @@ namespace UnityEngine
     public sealed class AudioSource : AudioBehaviour
     {
         public static readonly List<string> Played = new List<string>();
-        public AudioClip clip { get; set; }
         public bool isPlaying { get; private set; }
-        public float volume { get; set; } = 1f;
 
         public void Play() { isPlaying = true; }
         public void Pause() { isPlaying = false; }
-        public void Stop() { isPlaying = false; }
 
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
@@ -113,7 +100,6 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; } = true;
-        public Vector3 center { get; set; }
 
         internal virtual Vector3 Extents { get { return new Vector3(0.5f, 0.5f, 0.5f); } }
 
@@ -121,7 +107,7 @@ namespace UnityEngine
         {
             Vector3 s = transform.lossyScale;
             s = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z));
-            worldCenter = transform.position + Vector3.Scale(center, s);
+            worldCenter = transform.position;
             half = Vector3.Scale(Extents, s);
         }
     }
@@ -137,12 +123,6 @@ namespace UnityEngine
         public float radius { get; set; } = 0.5f;
         public float height { get; set; } = 2f;
         internal override Vector3 Extents { get { return new Vector3(radius, Math.Max(height * 0.5f, radius), radius); } }
-    }
-
-    public class SphereCollider : Collider
-    {
-        public float radius { get; set; } = 0.5f;
-        internal override Vector3 Extents { get { return new Vector3(radius, radius, radius); } }
     }
 
     public class Rigidbody : Component

@@ -17,7 +17,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
         public static int frameCount { get; private set; }
         public static float timeScale { get { return s_TimeScale; } set { s_TimeScale = value; } }
 
@@ -44,19 +43,12 @@ namespace UnityEngine
     {
         public static int width { get; private set; } = 1080;
         public static int height { get; private set; } = 1920;
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Screen.width = width;
-            Screen.height = height;
-        }
     }
 
     public enum TouchPhase
     {
         Began = 0,
         Moved = 1,
-        Stationary = 2,
         Ended = 3,
         Canceled = 4
     }
@@ -71,7 +63,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0,
         Escape = 27
     }
 
@@ -91,8 +82,6 @@ namespace UnityEngine
         {
             s_Queue.Enqueue(new KeyValuePair<Touch[], KeyCode[]>(touches ?? new Touch[0], keys));
         }
-
-        public static int Queued { get { return s_Queue.Count; } }
 
         internal static void NextFrame()
         {
@@ -126,9 +115,6 @@ namespace UnityEngine
         /// <summary>Like Unity: the int version excludes max (and returns min when max &lt;= min).</summary>
         public static int Range(int min, int max) { return max <= min ? min : s_Random.Next(min, max); }
 
-        public static float Range(float min, float max) { return min + (float)s_Random.NextDouble() * (max - min); }
-
-        public static float value { get { return (float)s_Random.NextDouble(); } }
     }
 
     public class Debug
@@ -137,7 +123,6 @@ namespace UnityEngine
         public static readonly List<string> Lines = new List<string>();
 
         public static void Log(object message) { Write(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Write("Warning: " + message); }
         public static void LogError(object message) { Write("Error: " + message); }
 
         static void Write(string line)
@@ -223,8 +208,6 @@ namespace UnityEngine
         }
 
         public static void SetString(string key, string value) { Write(key, JsonValue.Create(value)); }
-
-        public static bool HasKey(string key) { return Data.ContainsKey(key); }
 
         public static void Save() { }
 

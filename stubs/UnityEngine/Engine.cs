@@ -421,11 +421,6 @@ namespace UnityEngine
             s_Invokes.RemoveAll(e => e.owner == (object)owner && (method == null || e.method == method));
         }
 
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return s_Invokes.Exists(e => e.owner == (object)owner && e.method == method);
-        }
-
         static void RunInvokes()
         {
             foreach (InvokeEntry e in s_Invokes.ToArray())
@@ -516,7 +511,7 @@ namespace UnityEngine
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject sourceRoot = original as GameObject ?? (original as Component)?.gameObject;
-            if (sourceRoot == null) return (Object)CloneOther(original);
+            if (sourceRoot == null) throw new ArgumentException("Only objects and their components are instantiated here.");
 
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(new RefEq());
             List<KeyValuePair<Component, Component>> created = new List<KeyValuePair<Component, Component>>();
@@ -632,12 +627,6 @@ namespace UnityEngine
                 return true;
             }
             return shareOther;
-        }
-
-        static object CloneOther(Object original)
-        {
-            MethodInfo clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
-            return clone.Invoke(original, null);
         }
 
         internal static void ScheduleDestroy(Object obj, float t)

@@ -16,8 +16,6 @@ namespace UnityEngine
 
         public virtual string name { get { return m_Name; } set { m_Name = value; } }
 
-        public int GetInstanceID() { return m_Id; }
-
         static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
 
         public static implicit operator bool(Object exists) { return !IsNull(exists); }
@@ -45,11 +43,6 @@ namespace UnityEngine
             return Engine.Clone(original, position, rotation);
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Engine.Clone(original, null, null);
-        }
-
         public static void Destroy(Object obj)
         {
             Engine.ScheduleDestroy(obj, 0f);
@@ -59,8 +52,6 @@ namespace UnityEngine
         {
             Engine.ScheduleDestroy(obj, t);
         }
-
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
         public static Object FindObjectOfType(Type type)
         {
@@ -247,8 +238,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
     }
 
     public class Component : Object
@@ -287,7 +276,5 @@ namespace UnityEngine
                 Engine.EnabledChanged(this, value);
             }
         }
-
-        public bool isActiveAndEnabled { get { return m_Enabled && m_GameObject.activeInHierarchy; } }
     }
 }

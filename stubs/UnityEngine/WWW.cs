@@ -15,7 +15,7 @@ namespace UnityEngine
 
     public class WWW : CustomYieldInstruction, IDisposable
     {
-        public const string OfflineError = "Cannot resolve destination host";
+        const string OfflineError = "Cannot resolve destination host";
 
         readonly int m_Frame;
 
@@ -23,15 +23,12 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             m_Frame = Time.frameCount;
             Debug.Log("WWW " + (form == null ? "GET " : "POST ") + url + ": no network");
         }
 
-        public string url { get; private set; }
-        public bool isDone { get { return Time.frameCount > m_Frame; } }
-        public override bool keepWaiting { get { return !isDone; } }
-        public string error { get { return isDone ? OfflineError : null; } }
+        public override bool keepWaiting { get { return Time.frameCount <= m_Frame; } }
+        public string error { get { return keepWaiting ? null : OfflineError; } }
         public string text { get { return ""; } }
         public Texture2D texture { get { return null; } }
 
