@@ -3,6 +3,7 @@
 // the managers spawn; Inspector fills what the scene would have assigned. Art is blank: objects without meshes.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 
@@ -14,6 +15,12 @@ namespace Host
         {
             Engine.RegisterScene(0, BuildIntro);
             Engine.RegisterScene(1, BuildGame);
+        }
+
+        /// <summary>The handlers the scene's buttons call, OBJECT.METHOD, as their onClick holds them in the engine.</summary>
+        public static string[] Buttons(int scene)
+        {
+            return scene == 0 ? IntroButtons : GameButtons;
         }
 
         static GameObject Obj(string name, Vector3 position, params Type[] components)
@@ -43,6 +50,9 @@ namespace Host
             return c;
         }
 
+        // The skip button of the intro.
+        static readonly string[] IntroButtons = { "IntroManager.ForcusMainPlayer" };
+
         static void BuildIntro()
         {
             Inspector.Placeholders.Clear();
@@ -62,6 +72,20 @@ namespace Host
             intro.mainCamera = cam.GetComponent<Camera>();
             Inspector.FillScreen(intro);
         }
+
+        // The game scene's buttons, all on UI_Manager_Script: the nickname field, the floor select and its main
+        // buttons, pause in play, the pause and home pause panels, clear and fail, gacha, settings (with the coupon
+        // and credits pages it opens), restore, free keys, offerwall, shop, leaderboard, achievements, ranking, the
+        // alert and popups, the quit popup. The rewards that follow a purchase, a video or a server answer are not.
+        static readonly string[] GameButtons = new[] {
+            "SubmitInputField", "SetStateIntroWaitByPlayBtn", "IntroBtnClick", "BtnClick_CharacterSelect", "MainActiveCharacterGacha",
+            "MainMoveToSetting", "MainMoveToFreeAd", "MainMoveToPurchaseKey", "FollowUsBtn", "ShareScreenShot", "BtnClick_BackBtn",
+            "SetGamePause", "PauseBtn", "PushHomeBtnAndroid", "StageClearBtn", "StageFailBtn", "GachaPlayBtn", "SettingBtn",
+            "OnClick_Btn_RestorePurchases", "PlayVideoAd", "StartOffwallAd", "PurchaseItem", "OpenPopup_PurchaseRequest",
+            "ShowLeaderboardUI", "ShowAchievemebtsUI", "TouchLeaderboadOnNotGoogleLogin", "TouchAchievementOnNotGoogleLogin",
+            "BtnClick_Ranking", "AlertPopupOFFByUIBtn", "OnClick_Btn_InternetBlock_X", "ClosePopupUI", "KeyPopupOFF",
+            "CloseBoostPopup", "DownloadCrossPromotion", "CloseCrossPromotionUI", "CloseInternetConnectPopup", "Restart", "ShotdownGame"
+        }.Select(m => "UI_Manager_Script." + m).ToArray();
 
         static void BuildGame()
         {

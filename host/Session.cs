@@ -19,8 +19,8 @@ frames N               run N frames
 key escape             press Escape (the Android back button)
 swipe up|down|left|right
 tap                    touch the middle of the screen
-click [OBJECT.]METHOD [ARG]   press a button: call that public method (on UI_Manager_Script by default)
-                       with its int or true/false argument
+click [OBJECT.]METHOD [ARG]   press the scene's button whose handler is that method (on UI_Manager_Script by
+                       default), with its int or true/false argument
 type TEXT              type into the open input field
 pause on|off           the app goes to the background and comes back
 show                   print what the screen shows
@@ -157,7 +157,8 @@ quit                   leave";
             Frames(moves + 2);
         }
 
-        /// <summary>What a Button's onClick does: calls the public method on the scripts of the named object.</summary>
+        /// <summary>What a Button's onClick does: calls the public method on the scripts of the named object, when a
+        /// button of the scene has it as its handler (Scenes.Buttons).</summary>
         public void Click(string spec)
         {
             string[] parts = spec.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -168,6 +169,11 @@ quit                   leave";
             {
                 target = method.Substring(0, dot);
                 method = method.Substring(dot + 1);
+            }
+            if (!Scenes.Buttons(Engine.LoadedScene).Contains(target + "." + method))
+            {
+                m_Out.WriteLine("no button " + method);
+                return;
             }
             object[] args = parts.Length < 2 ? new object[0] : parts[1] == "true" || parts[1] == "false" ? new object[] { parts[1] == "true" } : new object[] { int.Parse(parts[1]) };
             GameObject go = GameObject.Find(target);

@@ -316,7 +316,7 @@ public class MonsterArrayManager : _ConstData
                 a_MonsterObjArray[i].SetMonsterScript(type);
                 a_MonsterObjArray[i].SetMonsterState(MONSTER_STATE_CREATE);
                 a_MonsterObjArray[i].transform.GetComponentInChildren<CapsuleCollider>().enabled = true;
-                // Each monster placed on the map counts, so a hit checks the real number left.
+                // Each monster placed on the map raises the count a sword hit reads; a knock-down does not lower it.
                 n_CurOnMapMonCount++;
                 
                 break;

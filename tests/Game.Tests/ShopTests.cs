@@ -62,6 +62,14 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AClickOnARewardThatIsNotAButtonIsRefused()
+        {
+            Play play = new Play().Saved(2, 1).ToFloorSelect().Run("click PlusPlayerKey 600");
+            Assert.Contains("no button PlusPlayerKey", play.Output.ToString());
+            Assert.Equal((2, 2), (GameManager.Instance.N_keyCount, GameManager.Instance.SaveData.SaveData_Key_Count));
+        }
+
+        [Fact]
         public void AfterFloorThreeAFailShowsAnAdUnlessAdsWereRemoved()
         {
             string[] die = { "click SetStateIntroWaitByPlayBtn", "wait 12", "swipe down", "wait 1", "swipe left", "wait 3" };
