@@ -42,9 +42,12 @@ public class CharacterSelectController : _ConstData {
     void OnTriggerEnter(Collider other)
     {
 
-        if (other.transform.CompareTag("Minion"))
+        if (other.transform.CompareTag("Minion") && g_UIManagerScript != null)
         {
-            g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_FLOOR_MOVE);
+            if (g_AudioManagerScript != null)
+            {
+                g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_FLOOR_MOVE);
+            }
 
             g_UIManagerScript.ChoosenMinionType(other.transform.GetComponent<MinionController>().GetMinionType());
 
@@ -71,7 +74,7 @@ public class CharacterSelectController : _ConstData {
     }
     void OnTriggerExit(Collider other)
     {
-        if (other.transform.CompareTag("Minion"))
+        if (other.transform.CompareTag("Minion") && g_UIManagerScript != null)
         {
             // Each listed type goes back to scale 1; 50133 uses 1.2, and any unlisted type keeps
             // the enlarged scale.

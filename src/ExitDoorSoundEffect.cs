@@ -32,8 +32,14 @@ public class ExitDoorSoundEffect : _ConstData
 
         if (other.gameObject.CompareTag("HeadMinion") || other.gameObject.CompareTag("TailMinion"))
         {
-            g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_VICTIM_EXIT);
-            g_UIManagerScript.PauseBtnAppearState(false);
+            if (g_AudioManagerScript != null)
+            {
+                g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_VICTIM_EXIT);
+            }
+            if (g_UIManagerScript != null)
+            {
+                g_UIManagerScript.PauseBtnAppearState(false);
+            }
             g_MinionManagerScript.SetKeyInputState(false);
         }
     }

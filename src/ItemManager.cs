@@ -249,15 +249,19 @@ public class ItemManager : _ConstData
 //----------------------------------------------------------------------------
 	IEnumerator KeyMoveSequence(int index, int key_count)
 	{
+		ItemController t_Key = a_ItemObjArray[index];
 		// DOLocalMove is given a world position, so the two only line up when the key's parent has
 		// no offset.
 		a_ItemObjArray[index].transform.DOLocalMove(obj_FloorClearKeyPos[key_count].transform.position, 1);		
 		yield return new WaitForSeconds(1);
 		g_ParticleManagerScript.SetBoomParticle( 52101 , obj_FloorClearKeyPos[key_count].transform.position , 1 , (false), null, 11150 ); 
 		g_AudioManagerScript.Audio_Play_Effect(55107);
-		// If the slot is emptied by AllRemoveItem during the 1 second wait, this index is null
-		// when reached, or it may belong to a newer item.
-		RemoveGameObjItem(index);
+		// The slot is freed only while it still holds this key: AllRemoveItem or a wall may have
+		// freed it during the 1 second wait, and a newer item may hold it now.
+		if (a_ItemObjArray[index] == t_Key)
+		{
+			RemoveGameObjItem(index);
+		}
 		g_UIManagerScript.PlusPlayerKey( 1 );
 		g_StageManagerScript.KeyIncreaseAni(1);
 	}

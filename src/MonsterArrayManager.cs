@@ -99,6 +99,7 @@ public class MonsterArrayManager : _ConstData
     {
 
         n_CurWaveCount = 0;
+        n_CurCreateCount = 0;
         n_CurOnMapMonCount = 0;
     }
 
@@ -117,8 +118,8 @@ public class MonsterArrayManager : _ConstData
 
 
         n_CurWaveCount++;
-        // n_CurCreateCount is never reset here, so each wave adds one more than the last: waves 1,
-        // 2 and 3 add 1, 2 and 3, so 6 are expected on the map in all.
+        // n_CurCreateCount is reset only by RestartMonsterData, so each wave adds one more than the
+        // last: waves 1, 2 and 3 add 1, 2 and 3, so 6 are expected on the map in all.
         n_CurCreateCount++;
         n_CurOnMapMonCount+= n_CurCreateCount;
 
@@ -140,9 +141,10 @@ public class MonsterArrayManager : _ConstData
         int n_CreateCount = 0;
         int n_InitArrayBlankCount = 0;
 
-        for (int i = 0; i < g_MinionManagerScript.arrayMinionXWidth; i++)
+        // Only the tiles the random picks below can reach are counted.
+        for (int i = GameManager.Instance.N_MapStartXWidth + 1; i < GameManager.Instance.N_MapLastXWidth - 1; i++)
         {
-            for (int k = 0; k < g_MinionManagerScript.arrayMinionYHight; k++)
+            for (int k = GameManager.Instance.N_MapStartYHeight + 1; k < GameManager.Instance.N_MapLastYHeight - 1; k++)
             {
                 if(g_ArrayManagerScript.IsTileBlankState(k, i))
                 {
@@ -159,7 +161,7 @@ public class MonsterArrayManager : _ConstData
             count =  n_InitArrayBlankCount;
         }
 
-        for (int i = 0; i < a_MonsterObjArray.Length; i++)
+        for (int i = 0; i < a_MonsterObjArray.Length && n_CreateCount < count; i++)
         {
             if (a_MonsterObjArray[i] == null)
             {
@@ -178,15 +180,14 @@ public class MonsterArrayManager : _ConstData
                 }
                 else
                 {
-                    // A rejected tile retries the same slot; if no tile passes checkTileArrayPos,
-                    // this loop never ends.
+                    // A rejected tile retries the same slot; count is capped at the free tiles
+                    // these picks reach, so one is found.
                     i = i - 1;
                     continue;
                 }
             }
 
-            // Runs only after a slot has been tried, so count 0 still makes one placement before
-            // stopping.
+            // Count 0 never enters this loop, so nothing is placed.
             if( n_CreateCount >= count)
             {
                 break;

@@ -1011,7 +1011,8 @@ public class StageManager : _ConstData {
 		obj_Elevator_Survivor.SetActive(true);
 		obj_Floor_Info.SetActive(true);
 		SetFloorInfo(GameManager.Instance.N_Selected_Floor);
-		// If there is no save entry, prevHadKeyCount keeps whatever value it had before.
+		// GetStageSaveData registers a floor without an entry with 0 keys, so the count always
+		// comes from the save.
 		StageSaveData tempStageData = GameManager.Instance.SaveData.GetStageSaveData(GameManager.Instance.N_Selected_Floor - 1);
 
 		if (tempStageData != null)

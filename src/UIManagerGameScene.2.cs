@@ -279,19 +279,19 @@ public partial class UIManagerGameScene : _ConstData
 
 	/// <summary>
 	/// Safety timeout for the spinner started by AlertPopupSwitch(2). After 15 seconds, if the
-	/// popup is still marked on, the spinner is marked done with result 1. After a further 0.4
+	/// popup is still open, the spinner is marked done with result 1. After a further 0.4
 	/// seconds the popup is closed and the saved previous state is restored. This runs whether or
 	/// not a real result arrived first.
 	/// </summary>
 	IEnumerator StartLoadingPrograss(){
 		yield return new WaitForSeconds(15f);
-		// GameProcess resets b_AlertPopupOn to false on the next frame after activating the alert
-		// UI. So this check only passes if something set the flag again during the wait.
-		if (b_AlertPopupOn) {
+		// b_AlertPopupOn is only GameProcess's one-frame request, so the popup's own object tells
+		// whether it is still open.
+		if (obj_Alert_UI.activeSelf) {
 			ForceStopPrograss ();
 		}
 		yield return new WaitForSeconds(0.4f);
-		if (b_AlertPopupOn) {
+		if (obj_Alert_UI.activeSelf) {
 			ForceCloseAlertPopup ();
 		}
 	}

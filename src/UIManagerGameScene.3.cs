@@ -400,14 +400,14 @@ public partial class UIManagerGameScene : _ConstData
 			return;
 		}
 
-		PlayerPrefs.SetInt ("VideoTimes", videoTimes - 1);
-		PlayerPrefs.SetInt ("LastVideoDay", DateTime.Now.Day);
-
 		b_NowStateInGame = false;
 		// Marks the next application pause as expected, so leaving for the ad does not open the
 		// home-pause popup.
 		SetSkipPass (true);
+		// A free view is spent only when a video is there to play.
 		if (g_UnityAdManagerScript.ReadyUnityAdVideo ()) {
+			PlayerPrefs.SetInt ("VideoTimes", videoTimes - 1);
+			PlayerPrefs.SetInt ("LastVideoDay", DateTime.Now.Day);
 			g_UnityAdManagerScript.PlayUnityAdVideo (1);
 		} else {
 			AlertPopupPrograssON();
@@ -654,6 +654,7 @@ public partial class UIManagerGameScene : _ConstData
 
 	public void IncreaseTime(float time)		//키 얻으면 시간 늘림
 	{
+		f_StageLimitTime += time;
 		f_PlayTermTime += time;
 	}
 
@@ -678,8 +679,8 @@ public partial class UIManagerGameScene : _ConstData
 				b_TimeAlertAudioPlay = false;
 				b_TimeAlertAlready = false;
 			}
-			// IncreaseTime raises f_PlayTermTime, the full-bar reference, not the time left. With
-			// 20 s left of 30 the bar is 0.67; after IncreaseTime(10) it is 20 / 40 = 0.5.
+			// IncreaseTime raises the time left and f_PlayTermTime, the full-bar reference, alike. With
+			// 20 s left of 30 the bar is 0.67; after IncreaseTime(10) it is 30 / 40 = 0.75.
 			f_Ratio = f_StageLimitTime / f_PlayTermTime;
 
 			if (Img_TimeBar) {

@@ -421,8 +421,9 @@ public partial class UIManagerGameScene : _ConstData
 
     public void StageClearBtn(int btnNum)
     {
-        if (btnNum == 0)
+        if (btnNum == 0 && b_CanInputBtn)
         {
+            b_CanInputBtn = false;
             // The next floor is not unlocked yet, so it must be bought with keys. If the player
             // cannot afford it, nothing changes and only the alert sound plays.
             if (GameManager.Instance.N_UnLockedFloorNum < GameManager.Instance.N_Selected_Floor + 1)
@@ -433,7 +434,10 @@ public partial class UIManagerGameScene : _ConstData
                     StartCoroutine(NextFloorClearMenuGo());
                 }
                 else
+                {
                     g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_BUTTON_ALERT);
+                    b_CanInputBtn = true;
+                }
             }
             else
             {
@@ -442,8 +446,8 @@ public partial class UIManagerGameScene : _ConstData
         }
         else if (btnNum == 1)
         {
-            // Buttons 1 to 3 act once because b_CanInputBtn is cleared before the coroutine
-            // starts. Buttons 0 and 4 are not gated this way.
+            // Buttons 0 to 3 act once because b_CanInputBtn is cleared before the coroutine
+            // starts. Button 4 is not gated this way.
             if (b_CanInputBtn)
             {
                 b_CanInputBtn = false;

@@ -343,7 +343,8 @@ public partial class UIManagerGameScene : _ConstData {
 		b_RestoreRequestSuccess = false;
 		AlertPopupPrograssON ();
 		// If no restore result comes back, ForceRestoreResultFail ends the wait after 10 seconds
-		// as a failure.
+		// as a failure. A timeout still pending from an earlier restore is cancelled first.
+		CancelInvoke ("ForceRestoreResultFail");
 		Invoke ("ForceRestoreResultFail", 10.0f); // 구매불발시 10초 후 실패처리해줌
 		if (GetInternetCheck ()) {
 			
@@ -367,8 +368,9 @@ public partial class UIManagerGameScene : _ConstData {
 		}
 
 		if (b_AlertPrograssDone && b_RestoreRequestSuccess) {
-			// The timeout is cancelled only on success; on failure it has either fired already or
-			// will set flags that are already at their failure values.
+			// The timeout is cancelled here on success; on failure it has either fired already or
+			// will set flags that are already at their failure values, unless a new restore
+			// cancels it.
 			CancelInvoke("ForceRestoreResultFail");
 			AlertPopupSwitch (1,text_Success_Restore_Item);
 		} else {

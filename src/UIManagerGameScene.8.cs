@@ -478,6 +478,7 @@ public partial class UIManagerGameScene : _ConstData
 		BlurDisappear(1f, f_BlurSize);
 
 		g_MinionManagerScript.SetKeyInputState(true);
+		b_CanInputBtn = true;
 
 		GameReady();
 		if (GameManager.Instance.N_Selected_Floor != 1)
@@ -560,10 +561,11 @@ public partial class UIManagerGameScene : _ConstData
 		yield return new WaitForSeconds(time);
 
 
-		// The record sound plays only when the clear time is strictly below the stored best. The
-		// best time itself is saved as held in F_BestTime.
+		// A clear time strictly below the stored best becomes the new best and plays the record
+		// sound.
 		if (f_FloorClearTime < GameManager.Instance.F_BestTime)
 		{
+			GameManager.Instance.F_BestTime = f_FloorClearTime;
 			g_AudioManagerScript.Audio_Play_Effect((int)SoundEvent.MainModeRecord);
 		}
 

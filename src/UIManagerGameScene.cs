@@ -704,7 +704,7 @@ public partial class UIManagerGameScene : _ConstData
 		if (GameObject.Find ("GameManager") != null)
 			g_TapjoyManagerScript = GameObject.Find ("GameManager").GetComponent<TapjoyManager> ();
 			
-		if (GameObject.Find ("GameManager") != null)
+		if (GameObject.Find ("GoogleAdsManager") != null)
 			g_GoogleAdsManagerScript = GameObject.Find ("GoogleAdsManager").GetComponent<GoogleAdsManager> ();
 			
 

@@ -98,7 +98,7 @@ public class UnityAdManager : _ConstData
 			yield return null;
 		}
 		
-		if (Advertisement.isInitialized && Advertisement.IsReady () == false)
+		if (Advertisement.isInitialized == false || Advertisement.IsReady () == false)
 		{
 			//Alert : 광고를 준비할 수 없어요 출력
 			g_UIManagerScript.AlertPopupSwitch(2, "The video is not available yet. Try again later");

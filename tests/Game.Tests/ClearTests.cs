@@ -42,7 +42,7 @@ namespace Game.Tests
         [Fact]
         public void NextAfterReplayingAnOlderFloorKeepsTheUnlockedFloor()
         {
-            PlayFloor(3, "swipe up").Run(Route).Run(Route).Run("wait 4", "click StageClearBtn 0", "wait 14");
+            PlayFloor(3, "swipe up").Run(Route).Run(Route).Run("wait 4", "click StageClearBtn 0", "click StageClearBtn 0", "wait 14");
             Assert.Equal((3, 3, 3), (GameManager.Instance.N_Selected_Floor, GameManager.Instance.N_UnLockedFloorNum, GameManager.Instance.SaveData.SaveData_Unlocked_Floor));
             Assert.Equal(_ConstData.GAME_STATE_PLAY, Play.State);
         }

@@ -33,7 +33,7 @@ namespace Game.Tests
             Advertisement.NoVideo = true;
             play.Run("click PlayVideoAd", "wait 1");
             Assert.Equal("Video is not available.\nPlease try again later.", Alert());
-            Assert.Equal(2, GameManager.Instance.N_keyCount);
+            Assert.Equal((2, 3), (GameManager.Instance.N_keyCount, PlayerPrefs.GetInt("VideoTimes", 3)));
         }
 
         [Fact]
