@@ -679,8 +679,8 @@ public partial class UIManagerGameScene : _ConstData
 				b_TimeAlertAudioPlay = false;
 				b_TimeAlertAlready = false;
 			}
-			// IncreaseTime raises the time left and f_PlayTermTime, the full-bar reference, alike. With
-			// 20 s left of 30 the bar is 0.67; after IncreaseTime(10) it is 30 / 40 = 0.75.
+			// IncreaseTime raises the time left and f_PlayTermTime, the full-bar reference, alike.
+			// With 20 s left of 30 the bar is 0.67; after IncreaseTime(10) it is 30 / 40 = 0.75.
 			f_Ratio = f_StageLimitTime / f_PlayTermTime;
 
 			if (Img_TimeBar) {
