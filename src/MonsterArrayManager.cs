@@ -161,6 +161,7 @@ public class MonsterArrayManager : _ConstData
             count =  n_InitArrayBlankCount;
         }
 
+        // The loop ends once count tiles are placed, so count 0 places nothing.
         for (int i = 0; i < a_MonsterObjArray.Length && n_CreateCount < count; i++)
         {
             if (a_MonsterObjArray[i] == null)
@@ -186,13 +187,6 @@ public class MonsterArrayManager : _ConstData
                     continue;
                 }
             }
-
-            // Count 0 never enters this loop, so nothing is placed.
-            if( n_CreateCount >= count)
-            {
-                break;
-            }
-
         }
 
     }
