@@ -330,33 +330,33 @@ public partial class UIManagerGameScene : _ConstData
 
 		switch (t_nGameState) {
 			
-		case 9006:
+		case GAME_STATE_SELECT_STAGE_START:
 			
 			break;
 
-		case 9010:
+		case GAME_STATE_INTRO_START:
 			
 			break;
 			
-		case 9011:
+		case GAME_STATE_INTRO_ING:
 			
 			break;
 			
-		case 9012:
+		case GAME_STATE_INTRO_WAIT:
 			break;
 
-		case 9013:
+		case GAME_STATE_CHEARACTER_SELECT_START:
 
 			// 9013 moves straight on to the character-select-in-progress state on the next frame.
 			g_GameMangerScript.SetGameState (GAME_STATE_CHEARACTER_SELECT_ING);
 
 			break;
 
-		case 9014:
+		case GAME_STATE_CHEARACTER_SELECT_ING:
 
 			break;
 			
-		case 9015:
+		case GAME_STATE_MAP_SELECT_START:
 			// The pending intro-button move is cancelled before the title is hidden, so it cannot
 			// bring the buttons back during map selection.
 			CancelInvoke ("IntroBtnsMoveIn");
@@ -364,17 +364,17 @@ public partial class UIManagerGameScene : _ConstData
 			g_GameMangerScript.SetGameState (GAME_STATE_MAP_SELECT_ING);
 			break;
 
-		case 9016:
+		case GAME_STATE_MAP_SELECT_ING:
 			break;
 
 			//게임 시작 ( in-game start )
-		case 9018:
+		case GAME_STATE_READY:
 			
 			g_GameMangerScript.SetGameState (GAME_STATE_PLAY);
 
 			break;
 			
-		case 9017:
+		case GAME_STATE_TUTORIAL:
 			
 			//초기 튜토리얼 용
 			if (!b_IsUITutorialDone) {
@@ -387,7 +387,7 @@ public partial class UIManagerGameScene : _ConstData
 
 
 			//타임어택
-		case 9020:
+		case GAME_STATE_PLAY:
 			//초기 튜토리얼 용
 			if (!b_IsUITutorialDone) {
 				if (GameManager.Instance.N_Selected_Floor == 1) {
@@ -406,26 +406,26 @@ public partial class UIManagerGameScene : _ConstData
 			}
 			break;
 
-		case 9033:
+		case GAME_STATE_SETTING:
 
 			break;
-		case 9027:
+		case GAME_STATE_CHARACTER_GACHA_START:
 			break;
 
-		case 9028:
+		case GAME_STATE_CHARACTER_GACHA_ING:
 			break;
 
-		case 9029:
+		case GAME_STATE_CHARACTER_GACHA_END:
 			break;
 
-		case 9022:
-		case 9023:
+		case GAME_STATE_SUCCESS:
+		case GAME_STATE_OVER_START:
 			break;
 
-		case 9024:
+		case GAME_STATE_OVER:
 			break;
 			
-		case 9030:
+		case GAME_STATE_RESTART:
 			
 			break;
 
@@ -492,25 +492,25 @@ public partial class UIManagerGameScene : _ConstData
 		if (b_CanInputBtn) {
 			b_CanInputBtn = false;
 			switch (t_nGameState) {
-			case 9027:
-			case 9033:
-			case 9034:
-			case 9035:
-			case 9036:
-			case 9044:
+			case GAME_STATE_CHARACTER_GACHA_START:
+			case GAME_STATE_SETTING:
+			case GAME_STATE_PURCHASE_KEY:
+			case GAME_STATE_EVERY_PLAY:
+			case GAME_STATE_RANKING:
+			case GAME_STATE_FREE_AD:
 			StartCoroutine(BackToIntroSequence());
 			break;
-			case 9041 :
+			case GAME_STATE_POPUP_ON_CREDITS :
 			g_GameMangerScript.SetGameState (GAME_STATE_SETTING);
 			obj_Setting_UI.SetActive (true);
 			obj_Credits_UI.SetActive (false);
 			b_CanInputBtn = true;
 			break;
-			case 9029 :
+			case GAME_STATE_CHARACTER_GACHA_END :
 			StartCoroutine(CharacterChooseBackToSelectStageSequence());
 			break;
 
-            case 9045:
+            case GAME_STATE_COUPON:
                 CloseCoupon();
                 break;
 
@@ -716,7 +716,7 @@ public partial class UIManagerGameScene : _ConstData
 	public void SetStateIntroWaitByPlayBtn(){
 		b_CanPopupCrossPromotion = false;
 		switch (t_nGameState) {
-		case 9006 :
+		case GAME_STATE_SELECT_STAGE_START :
 
 			//새로하기 할 경우
 			if (GameManager.Instance.N_UnLockedFloorNum != GameManager.Instance.N_Selected_Floor) {
@@ -756,7 +756,7 @@ public partial class UIManagerGameScene : _ConstData
 
 
 			//cahrcater select btn
-		case 9014 :
+		case GAME_STATE_CHEARACTER_SELECT_ING :
 			n_FinalChooseMinionType = n_ChooseMinionType;
 			g_MinionManagerScript.SetChangeMinionType (n_FinalChooseMinionType);
 			TextNew (false, string.Empty, string.Empty);
@@ -764,32 +764,32 @@ public partial class UIManagerGameScene : _ConstData
 			break;
 
 			//map select btn
-		case 9015 :
-		case 9016 :
-		case 9017 :
-		case 9018 :
-		case 9020 :
-		case 9021 :
-		case 9022 :
-		case 9025 :
-		case 9026 :
+		case GAME_STATE_MAP_SELECT_START :
+		case GAME_STATE_MAP_SELECT_ING :
+		case GAME_STATE_TUTORIAL :
+		case GAME_STATE_READY :
+		case GAME_STATE_PLAY :
+		case GAME_STATE_PAUSE :
+		case GAME_STATE_SUCCESS :
+		case GAME_STATE_LEVEL_UP :
+		case GAME_STATE_WAVE_CLEAR :
 			n_FinalChooseMinionType = n_ChooseMinionType;
 			g_MinionManagerScript.SetChangeMinionType (n_FinalChooseMinionType);
 			break;
 
-		case 9010 :
-		case 9011 :
-		case 9012 :
+		case GAME_STATE_INTRO_START :
+		case GAME_STATE_INTRO_ING :
+		case GAME_STATE_INTRO_WAIT :
 			break;
 
 			//gacha state start
-		case 9029:
+		case GAME_STATE_CHARACTER_GACHA_END:
 			n_FinalChooseMinionType = n_GachaType;
 			g_MinionManagerScript.SetChangeMinionType (n_FinalChooseMinionType);
 			TextNew (false, string.Empty, string.Empty);
 			Restart ();
 			break;
-		case 9042 :
+		case GAME_STATE_RANK_CHARACTER :
 			n_FinalChooseMinionType = n_ChooseMinionType;
 			g_MinionManagerScript.SetChangeMinionType (n_FinalChooseMinionType);
 			StartCoroutine(RankCharacterBackToClearStage());
