@@ -542,7 +542,7 @@ public partial class UIManagerGameScene : _ConstData
 		}
 
 		// Ten shots fill the gauge, so a count of 7 gives 0.7.
-		f_SwatBoostGage = (float)n_SwatShotgunShotCount * 0.1f;	
+		f_SwatBoostGage = n_SwatShotgunShotCount * 0.1f;	
 
 		if (Img_CoolBoost) {
 			Img_CoolBoost.fillAmount = f_SwatBoostGage;
@@ -556,7 +556,7 @@ public partial class UIManagerGameScene : _ConstData
 			// method returns true whenever a shot was taken.
 			n_SwatShotgunShotCount -= 2;
 
-			f_SwatBoostGage = (float)n_SwatShotgunShotCount * 0.1f;	
+			f_SwatBoostGage = n_SwatShotgunShotCount * 0.1f;	
 
 			if (Img_CoolBoost) {
 				Img_CoolBoost.fillAmount = f_SwatBoostGage;

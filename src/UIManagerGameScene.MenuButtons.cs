@@ -105,7 +105,7 @@ public partial class UIManagerGameScene : _ConstData
 	void Update () {
 		// The game state is cached once per frame. Handlers called later in the same frame read
 		// this copy, not a state changed during the frame.
-		t_nGameState = (int)g_GameMangerScript.GetGameState ();
+		t_nGameState = g_GameMangerScript.GetGameState ();
 		GameProcess  (); //게임상태에 따른 프로세스(입력 등)
 		AndroidBackBtnProcess (); //플랫폼이 안드로이드 경우 뒤로 가기 버튼 처리
 	}
