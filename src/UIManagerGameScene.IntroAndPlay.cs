@@ -735,14 +735,12 @@ public partial class UIManagerGameScene : _ConstData
 	{
 		// Multiplies before dividing so integer math keeps precision, then truncates: 300 * 1080 /
 		// 1920 = 168. originalHeight must not be zero.
-		int newWidth = height * originalWidth / originalHeight;
-		return newWidth;
+		return height * originalWidth / originalHeight;
 	}
 	public int imageHeight(int width, int originalWidth, int originalHeight) 
 	{
 		// Same rule here: originalWidth must not be zero.
-		int newHeight = width * originalHeight / originalWidth;
-		return newHeight;
+		return width * originalHeight / originalWidth;
 	}
 
 	#endregion

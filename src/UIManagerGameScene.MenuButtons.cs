@@ -145,8 +145,7 @@ public partial class UIManagerGameScene : _ConstData
 				// server enables it. It fires with probability set by the server percentage, given
 				// a roll in RandomRange(0, 100) compared with <=.
 				if (GameManager.Instance.N_Selected_Floor > _ADUnlockStage && GameManager.Instance.B_server_info_View_CrossPromotion) {
-					int rand = g_MinionManagerScript.RandomRange (0, 100);
-					if (rand <= GameManager.Instance.N_server_info_CrossPromotion_percent) {
+					if (g_MinionManagerScript.RandomRange (0, 100) <= GameManager.Instance.N_server_info_CrossPromotion_percent) {
 						Invoke ("CheckCrossPromoiotionPopup", 1f);
 					}
 				}
@@ -311,10 +310,9 @@ public partial class UIManagerGameScene : _ConstData
 		// microseconds)-hex(random below 1e9). For example, 1000 seconds of play gives
 		// Time.time*1000000 = 1e9, which is 3B9ACA00 in hex. The microseconds are taken as a long,
 		// so a long session does not overflow them.
-		string uniqueID = Application.systemLanguage + "-" + platform + "-" + string.Format("{0:X}",Convert.ToInt32(timestamp)) 
+		return Application.systemLanguage + "-" + platform + "-" + string.Format("{0:X}",Convert.ToInt32(timestamp)) 
 		                                           + "-" + string.Format("{0:X}",Convert.ToInt64(Time.time * 1000000))
 		+ "-" + string.Format("{0:X}",rand.Next(1000000000));
-		return uniqueID;
 	}
 	#endregion
 	//게임 진행 관런 부문

@@ -784,10 +784,9 @@ public partial class UIManagerGameScene : _ConstData
 
 		// 웹 리퀘스트를 하기 위해서 코루틴을 만들어서 처리하는 클래스를 구현했습니다.
 		// 단일 접근을 위해서 WWWHelper를 싱글톤으로 정의했습니다.
-		WWWHelper a = WWWHelper.Instance;
 		// Attaching to the singleton's event routes every response from WWWHelper to
 		// OnHttpRequest. The http_id_* values are what tell those responses apart.
-		a.OnHttpRequest += OnHttpRequest;
+		WWWHelper.Instance.OnHttpRequest += OnHttpRequest;
 		
 		// The platform tag is fixed to ANDROID on every build target, and nothing in this method
 		// checks the running platform.
