@@ -94,7 +94,7 @@ public partial class UIManagerGameScene : _ConstData
 				b_CanInputBtn = false;
 				obj_Btn_Preminum_Purchase.SetActive (false);	
 				obj_Btn_RemoveCharacter_Prucahse.SetActive (true);
-				SetGamePopupUI (true, 2);
+				SetGamePopupUI (true, POPUP_UI_GACHA);
 			}
 		}
 
