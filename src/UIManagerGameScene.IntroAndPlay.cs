@@ -802,31 +802,31 @@ public partial class UIManagerGameScene : _ConstData
 		WWW www = new WWW (Url);		//Url에서 가져온 정보
 
 		yield return www;		
-		Texture2D temp = www.texture;		
+		Texture2D downloadedTexture = www.texture;		
 
 
-		TitleImg texture = obj_TitleImg.GetComponent<TitleImg> ();
+		TitleImg titleImg = obj_TitleImg.GetComponent<TitleImg> ();
 
-		if (texture != null) {
+		if (titleImg != null) {
 			// The old banner is destroyed before the new texture is assigned.
-			texture.TitleImgDestory();
+			titleImg.TitleImgDestory();
 
-			texture.texture = temp;
-			texture.width = GameDeclare.Instance.n_TitleBannerOriginalWidth;
-			texture.height = GameDeclare.Instance.n_TitleBannerOriginalHeight;
+			titleImg.texture = downloadedTexture;
+			titleImg.width = GameDeclare.Instance.n_TitleBannerOriginalWidth;
+			titleImg.height = GameDeclare.Instance.n_TitleBannerOriginalHeight;
 
 			// Banner height is a fraction of the screen, and the width is 0.87 of that height. The
 			// original height is scaled by the same ratio to keep the aspect. On a 1920-pixel
 			// screen with a term of 4, height is 480 and width is 417.
 			float temp_height = Screen.height / GameDeclare.Instance.n_TitleBannerYAxisTerm;
 			float temp_Width = temp_height * 0.87f;
-			texture.width = (int)temp_Width;
+			titleImg.width = (int)temp_Width;
 			// Also used as the button's X scale below, so the button matches the banner width.
-			image_ratio_for_button = (float)texture.width /  (float)GameDeclare.Instance.n_TitleBannerOriginalWidth;
-			texture.height = (int)(GameDeclare.Instance.n_TitleBannerOriginalHeight * image_ratio_for_button);
+			image_ratio_for_button = (float)titleImg.width /  (float)GameDeclare.Instance.n_TitleBannerOriginalWidth;
+			titleImg.height = (int)(GameDeclare.Instance.n_TitleBannerOriginalHeight * image_ratio_for_button);
 
-			if (texture.texture != null) {
-				texture.text = title_url;
+			if (titleImg.texture != null) {
+				titleImg.text = title_url;
 
 				obj_Btn_TitleImg.transform.localScale = new UnityEngine.Vector3 (image_ratio_for_button , 1.0f, 1.0f);
 				obj_Btn_TitleImg.transform.localPosition = new Vector2(Screen.width * 0.5f, obj_Btn_TitleImg.transform.localPosition.y);
@@ -848,10 +848,10 @@ public partial class UIManagerGameScene : _ConstData
 	{
 
 		bool canDownload = true;
-		int temp = 0;
+		int storedCount = 0;
 
-		// temp counts the non-null codes before a match, so a new code goes into the slot right
-		// after them. This relies on stored codes filling the array from index 0 with no gaps.
+		// storedCount counts the non-null codes before a match, so a new code goes into the slot
+		// right after them. This relies on stored codes filling the array from index 0 with no gaps.
 		for (int i = 0; i < GameManager.Instance.SaveData.SaveData_CrossPromotion_Count.Length; i++) {
 			if (GameManager.Instance.SaveData.SaveData_CrossPromotion_Count [i] != null) {
 				// A code that is already stored means nothing is saved and no link is opened.
@@ -859,14 +859,14 @@ public partial class UIManagerGameScene : _ConstData
 					canDownload = false;
 					break;
 				}
-				temp++;
+				storedCount++;
 			}
 		}
 
 		if (canDownload) {
 			// Written and saved before the link opens, so the code is kept even if the store page
 			// sends the app to the background.
-			GameManager.Instance.SaveData.SaveData_CrossPromotion_Count [temp] = string.Copy (code);
+			GameManager.Instance.SaveData.SaveData_CrossPromotion_Count [storedCount] = string.Copy (code);
 			GameManager.Instance.Save ();
 
 			// Opening the link pauses the app. This keeps the home-pause popup from showing.
