@@ -534,7 +534,7 @@ public partial class UIManagerGameScene : _ConstData
 		obj_Btn_Setting.SetActive (false);
 		obj_MainTitleImg.SetActive (true);
 		obj_Btn_Play.SetActive (false);
-		t_Character_Name.text = n_CharacterName;
+		t_Character_Name.text = s_CharacterName;
 		t_Character_Name.color = new Color32 (255, 255, 255, 255);
 		t_New_Character.color = new Color32 (255, 255, 255, 255);
 		if (n_Preminum != 0) {
@@ -551,26 +551,26 @@ public partial class UIManagerGameScene : _ConstData
 			}
 			obj_Preminum_Star.SetActive (false);
 		}
-		SetAlreadyMinionLockOpenImg(n_CharacterName);
+		SetAlreadyMinionLockOpenImg(s_CharacterName);
 		txt_Btn_Choose_Mid_Add.text = g_CheckTextLanguage.GetTextOpenLangauge(false,TextLanguageData.MinionText[(int)GetGachaEnumCode(n_Preminum)],TextLanguageData.MinionSeasonText[(int)GetGachaEnumCode(n_Preminum)]);
-		txt_Btn_Choose_Mid.text = n_CharacterName;
+		txt_Btn_Choose_Mid.text = s_CharacterName;
 		txt_Btn_Choose_Mid.color = GetGachaKindColor (n_Preminum);
 		txt_Btn_Choose_Mid_Add.color = GetGachaKindColor (n_Preminum);
-		txt_Applyed_Minion.text = n_CharacterName;
+		txt_Applyed_Minion.text = s_CharacterName;
 		txt_Applyed_Minion.color = GetGachaKindColor (n_Preminum);
 		txt_Applyed_Minion_Add.text = "(" + GetGachaKindString (n_Preminum) + ")";
 		txt_Applyed_Minion_Add.color = GetGachaKindColor (n_Preminum);
-		txt_Applyed_Minion_IceSilver.text = n_CharacterName;
-		txt_Applyed_Minion_CupidRed.text = n_CharacterName;
-		txt_Applyed_Minion_RoxieYellow.text = n_CharacterName;
-		txt_Applyed_Minion_KSilber.text = n_CharacterName;
-		txt_Applyed_Minion_AquaBlue.text = n_CharacterName;
-		txt_Applyed_Minion_MozGreen.text = n_CharacterName;
-		txt_Applyed_Minion_NinaBlack.text = n_CharacterName;
-		txt_Applyed_Minion_CaptainNavy.text = n_CharacterName;
-		txt_Applyed_Minion_FrunkenKarin.text = n_CharacterName;
-		txt_Applyed_Minion_CidPurple.text = n_CharacterName;
-		txt_Applyed_Minion_NewYearRed.text = n_CharacterName;
+		txt_Applyed_Minion_IceSilver.text = s_CharacterName;
+		txt_Applyed_Minion_CupidRed.text = s_CharacterName;
+		txt_Applyed_Minion_RoxieYellow.text = s_CharacterName;
+		txt_Applyed_Minion_KSilber.text = s_CharacterName;
+		txt_Applyed_Minion_AquaBlue.text = s_CharacterName;
+		txt_Applyed_Minion_MozGreen.text = s_CharacterName;
+		txt_Applyed_Minion_NinaBlack.text = s_CharacterName;
+		txt_Applyed_Minion_CaptainNavy.text = s_CharacterName;
+		txt_Applyed_Minion_FrunkenKarin.text = s_CharacterName;
+		txt_Applyed_Minion_CidPurple.text = s_CharacterName;
+		txt_Applyed_Minion_NewYearRed.text = s_CharacterName;
 		txt_Btn_Gacha_Chk_Text.text = g_CheckTextLanguage.GetTextOpenLangauge(false, TextLanguageData.MinionCharacterCongraturationText[(int)GetGachaEnumCode(n_Preminum)],TextLanguageData.MinionSPECIALCongraturationText[(int)GetGachaEnumCode(n_Preminum)]) ;
 		obj_Change_Mid.transform.position = new Vector2 (f_Center_Pos, Screen.height / 2);
 		obj_Change_Top.transform.position = new Vector2 (f_Center_Pos, Screen.height);
@@ -598,7 +598,7 @@ public partial class UIManagerGameScene : _ConstData
 		obj_Btn_Setting.SetActive (false);
 		obj_MainTitleImg.SetActive (true);
 		obj_Btn_Play.SetActive (false);
-		t_Character_Name.text = n_CharacterName;
+		t_Character_Name.text = s_CharacterName;
 		t_Character_Name.color = new Color32 (255, 255, 255, 255);
 		t_New_Character.color = new Color32 (255, 255, 255, 255);
 		if (n_Preminum != 0) {
@@ -609,26 +609,26 @@ public partial class UIManagerGameScene : _ConstData
 			t_Season_Character.text = string.Empty;
 			obj_Preminum_Star.SetActive (false);
 		}
-		SetAlreadyMinionLockOpenImg(n_CharacterName);
+		SetAlreadyMinionLockOpenImg(s_CharacterName);
 		txt_Applyed_Minion.color = GetGachaKindColor (n_Preminum);
 		txt_Btn_Choose_Mid_Add.text = g_CheckTextLanguage.GetTextOpenLangauge(false,TextLanguageData.MinionText[(int)GetGachaEnumCode(n_Preminum)],TextLanguageData.MinionSeasonText[(int)GetGachaEnumCode(n_Preminum)]);
-		txt_Btn_Choose_Mid.text = n_CharacterName;
+		txt_Btn_Choose_Mid.text = s_CharacterName;
 		txt_Btn_Choose_Mid.color = GetGachaKindColor (n_Preminum);
 		txt_Btn_Choose_Mid_Add.color = GetGachaKindColor (n_Preminum);
-		txt_Applyed_Minion.text = n_CharacterName;
+		txt_Applyed_Minion.text = s_CharacterName;
 		txt_Applyed_Minion_Add.text = "(" + GetGachaKindString (n_Preminum) + ")";
 		txt_Applyed_Minion_Add.color = GetGachaKindColor (n_Preminum);
-		txt_Applyed_Minion_IceSilver.text = n_CharacterName;
-		txt_Applyed_Minion_CupidRed.text = n_CharacterName;
-		txt_Applyed_Minion_RoxieYellow.text = n_CharacterName;
-		txt_Applyed_Minion_KSilber.text = n_CharacterName;
-		txt_Applyed_Minion_AquaBlue.text = n_CharacterName;
-		txt_Applyed_Minion_MozGreen.text = n_CharacterName;
-		txt_Applyed_Minion_NinaBlack.text = n_CharacterName;
-		txt_Applyed_Minion_CaptainNavy.text = n_CharacterName;
-		txt_Applyed_Minion_FrunkenKarin.text = n_CharacterName;
-		txt_Applyed_Minion_CidPurple.text = n_CharacterName;
-		txt_Applyed_Minion_NewYearRed.text = n_CharacterName;
+		txt_Applyed_Minion_IceSilver.text = s_CharacterName;
+		txt_Applyed_Minion_CupidRed.text = s_CharacterName;
+		txt_Applyed_Minion_RoxieYellow.text = s_CharacterName;
+		txt_Applyed_Minion_KSilber.text = s_CharacterName;
+		txt_Applyed_Minion_AquaBlue.text = s_CharacterName;
+		txt_Applyed_Minion_MozGreen.text = s_CharacterName;
+		txt_Applyed_Minion_NinaBlack.text = s_CharacterName;
+		txt_Applyed_Minion_CaptainNavy.text = s_CharacterName;
+		txt_Applyed_Minion_FrunkenKarin.text = s_CharacterName;
+		txt_Applyed_Minion_CidPurple.text = s_CharacterName;
+		txt_Applyed_Minion_NewYearRed.text = s_CharacterName;
 		txt_Btn_Gacha_Chk_Text.text = g_CheckTextLanguage.GetTextOpenLangauge(false, TextLanguageData.MinionCharacterCongraturationText[(int)GetGachaEnumCode(n_Preminum)],TextLanguageData.MinionSPECIALCongraturationText[(int)GetGachaEnumCode(n_Preminum)]) ;
 		obj_Change_Mid.transform.position = new Vector2 (f_Center_Pos, Screen.height / 2);
 		obj_Change_Top.transform.position = new Vector2 (f_Center_Pos, Screen.height);
@@ -660,7 +660,7 @@ public partial class UIManagerGameScene : _ConstData
 		obj_Btn_Achievement.SetActive (false);
 		obj_Btn_Gacha_Main.SetActive (false);
 		obj_Btn_Setting.SetActive (false);
-		t_Character_Name.text = n_CharacterName;
+		t_Character_Name.text = s_CharacterName;
 		t_Character_Name.color = new Color32 (255, 255, 255, 255);
 		t_New_Character.color = new Color32 (255, 255, 255, 255);
 		if (n_Preminum != 0) {
@@ -673,23 +673,23 @@ public partial class UIManagerGameScene : _ConstData
 		}
 		txt_Applyed_Minion.color = GetGachaKindColor (n_Preminum);
 		txt_Btn_Choose_Mid_Add.text = g_CheckTextLanguage.GetTextOpenLangauge(false,TextLanguageData.MinionText[(int)GetGachaEnumCode(n_Preminum)],TextLanguageData.MinionSeasonText[(int)GetGachaEnumCode(n_Preminum)]);
-		txt_Btn_Choose_Mid.text = n_CharacterName;
+		txt_Btn_Choose_Mid.text = s_CharacterName;
 		txt_Btn_Choose_Mid.color = GetGachaKindColor (n_Preminum);
 		txt_Btn_Choose_Mid_Add.color = GetGachaKindColor (n_Preminum);
-		txt_Applyed_Minion.text = n_CharacterName;
+		txt_Applyed_Minion.text = s_CharacterName;
 		txt_Applyed_Minion_Add.text = "(" + GetGachaKindString (n_Preminum) + ")";
 		txt_Applyed_Minion_Add.color = GetGachaKindColor (n_Preminum);
-		txt_Applyed_Minion_IceSilver.text = n_CharacterName;
-		txt_Applyed_Minion_CupidRed.text = n_CharacterName;
-		txt_Applyed_Minion_RoxieYellow.text = n_CharacterName;
-		txt_Applyed_Minion_KSilber.text = n_CharacterName;
-		txt_Applyed_Minion_AquaBlue.text = n_CharacterName;
-		txt_Applyed_Minion_MozGreen.text = n_CharacterName;
-		txt_Applyed_Minion_NinaBlack.text = n_CharacterName;
-		txt_Applyed_Minion_CaptainNavy.text = n_CharacterName;
-		txt_Applyed_Minion_FrunkenKarin.text = n_CharacterName;
-		txt_Applyed_Minion_CidPurple.text = n_CharacterName;
-		txt_Applyed_Minion_NewYearRed.text = n_CharacterName;
+		txt_Applyed_Minion_IceSilver.text = s_CharacterName;
+		txt_Applyed_Minion_CupidRed.text = s_CharacterName;
+		txt_Applyed_Minion_RoxieYellow.text = s_CharacterName;
+		txt_Applyed_Minion_KSilber.text = s_CharacterName;
+		txt_Applyed_Minion_AquaBlue.text = s_CharacterName;
+		txt_Applyed_Minion_MozGreen.text = s_CharacterName;
+		txt_Applyed_Minion_NinaBlack.text = s_CharacterName;
+		txt_Applyed_Minion_CaptainNavy.text = s_CharacterName;
+		txt_Applyed_Minion_FrunkenKarin.text = s_CharacterName;
+		txt_Applyed_Minion_CidPurple.text = s_CharacterName;
+		txt_Applyed_Minion_NewYearRed.text = s_CharacterName;
 		txt_Btn_Gacha_Chk_Text.text = g_CheckTextLanguage.GetTextOpenLangauge(false,TextLanguageData.MinionCharacterCongraturationText[(int)GetGachaEnumCode(n_Preminum)],TextLanguageData.MinionSPECIALCongraturationText[(int)GetGachaEnumCode(n_Preminum)]) ;
 		obj_Change_Mid.transform.position = new Vector2 (f_Center_Pos, Screen.height / 2);
 		// This method sets localPosition here, unlike the two sibling methods, which set world

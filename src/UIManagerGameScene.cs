@@ -572,7 +572,7 @@ public partial class UIManagerGameScene : _ConstData
 	public GameObject obj_OmniMinion;
 	public GameObject obj_Btn_Rank;
 	public Sprite[] a_PlayerSpriteIcon;            // MINION_TYPE_SECURITY ~ MINION_TYPE_SAMURAI 순서
-	string n_CharacterName = string.Empty;
+	string s_CharacterName = string.Empty;
 	int n_Preminum;
 	CheckTextLanguage g_CheckTextLanguage = new CheckTextLanguage();
 
