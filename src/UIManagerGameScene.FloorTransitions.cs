@@ -99,7 +99,7 @@ public partial class UIManagerGameScene : _ConstData
 		g_MinionManagerScript.SetKeyInputState(false);
 		SetGamePause(false);
 		// State 9009 is set before the fade, and it moves to 9010 once the map is being built.
-		g_GameMangerScript.SetGameState(9009);
+		g_GameMangerScript.SetGameState(GAME_STATE_BLANK);
 		// The forced door close happens while the screen is still visible, before the fade-out
 		// begins.
 		g_ArrayManagerScript.ForceExitDoorClose();

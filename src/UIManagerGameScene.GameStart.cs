@@ -36,7 +36,7 @@ public partial class UIManagerGameScene : _ConstData {
 		obj_Btn_PurchaseKey.SetActive (false);
 		obj_Btn_Normal_PurchaseKey.SetActive (true);
 		
-		g_GameMangerScript.SetGameState (9042);
+		g_GameMangerScript.SetGameState (GAME_STATE_RANK_CHARACTER);
 
 		//rank
 		obj_Floor_Clear_Rank.SetActive (false);
@@ -79,7 +79,7 @@ public partial class UIManagerGameScene : _ConstData {
 		yield return new WaitForSeconds (t_Blocking_Time);
 		SetAdFreeKeyBtnOut();
 
-		g_GameMangerScript.SetGameState (9033);
+		g_GameMangerScript.SetGameState (GAME_STATE_SETTING);
 		g_CameraManagerScript.ChangeCameraOrthoSize(1.5f, 0f);
 
 		obj_Setting_UI.SetActive (true);
@@ -122,7 +122,7 @@ public partial class UIManagerGameScene : _ConstData {
 		yield return new WaitForSeconds (t_Blocking_Time);
 		SetAdFreeKeyBtnOut();
 		
-		g_GameMangerScript.SetGameState (9044);
+		g_GameMangerScript.SetGameState (GAME_STATE_FREE_AD);
 		
 		g_CameraManagerScript.ChangeCameraOrthoSize(1.5f, 0f);
 		
@@ -168,7 +168,7 @@ public partial class UIManagerGameScene : _ConstData {
 		
 		SetAdFreeKeyBtnOut();
 		
-		g_GameMangerScript.SetGameState (9034);
+		g_GameMangerScript.SetGameState (GAME_STATE_PURCHASE_KEY);
 		
 		g_MinionManagerScript.SetSelecterChatacterDefaultPos();
 		
@@ -296,7 +296,7 @@ public partial class UIManagerGameScene : _ConstData {
 
 		// The popup shows only if the image loaded, the game is still in state 9006 after the
 		// download, and nothing has cleared b_CanPopupCrossPromotion meanwhile.
-		if (www.texture != null && t_nGameState == 9006 && b_CanPopupCrossPromotion) {
+		if (www.texture != null && t_nGameState == GAME_STATE_SELECT_STAGE_START && b_CanPopupCrossPromotion) {
 			// The game is paused while the popup is open; whatever closes the popup has to set
 			// timeScale back.
 			Time.timeScale = 0f;
@@ -308,7 +308,7 @@ public partial class UIManagerGameScene : _ConstData {
 			t_Sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0));
 			img_CrossPromotion.GetComponent<Image>().sprite = t_Sprite;
 			
-			g_GameMangerScript.SetGameState (9040);
+			g_GameMangerScript.SetGameState (GAME_STATE_POPUP_ON_CROSSPROMOTION);
 			obj_Stage_Fail.SetActive (false);
 			obj_Btn_PurchaseKey.SetActive (false);
 			obj_Btn_Normal_PurchaseKey.SetActive (true);
@@ -498,7 +498,7 @@ public partial class UIManagerGameScene : _ConstData {
 		obj_Intro_UI.SetActive (false);
 		// Sets state 9007 while the floor is built, then state 9012 once the tiles and camera are
 		// set.
-		g_GameMangerScript.SetGameState (9007);
+		g_GameMangerScript.SetGameState (GAME_STATE_SELECT_STAGE_ING);
 		UnactiveIntroImg ();
 		g_ArrayManagerScript.AllClearMapTile ();
 		g_ArrayManagerScript.SetFloorStageData (GameManager.Instance.N_Selected_Floor);
@@ -506,7 +506,7 @@ public partial class UIManagerGameScene : _ConstData {
 		g_StageManagerScript.ElevatorInsideVisible (false);
 		yield return new WaitForSeconds (0.1f);
 
-		g_GameMangerScript.SetGameState (9012);
+		g_GameMangerScript.SetGameState (GAME_STATE_INTRO_WAIT);
 		g_CameraManagerScript.ChangeCameraOrthoSize (4.5f, 2f);
 		yield return new WaitForSeconds (1f);
 

@@ -59,7 +59,7 @@ public partial class UIManagerGameScene : _ConstData{
         {
             switch (t_nGameState)
             {
-            case 9037:
+            case GAME_STATE_POPUP_ON_MAIN:
                 
                 if (b_TitleImgIn){
                     GameTitleMove(false);
@@ -77,55 +77,55 @@ public partial class UIManagerGameScene : _ConstData{
                     }
                 }
                 break;
-            case 9043:
+            case GAME_STATE_SUGGEST_PREMINUM_CHARACTER:
                 ClosePopupUI();
                 break;
-            case 9040:
+            case GAME_STATE_POPUP_ON_CROSSPROMOTION:
                 CloseCrossPromotionUI();
                 break;
-            case 9050:
+            case GAME_STATE_INTERNET_POPUP_ON:
                 CloseInternetConnectPopup();
                 break;
-            case 9039:
+            case GAME_STATE_POPUP_ON_MAIN_KEY:
                 KeyPopupOFF();
                 break;
-            case 9027:
-            case 9033:
-            case 9034:
-            case 9035:
-            case 9036:
+            case GAME_STATE_CHARACTER_GACHA_START:
+            case GAME_STATE_SETTING:
+            case GAME_STATE_PURCHASE_KEY:
+            case GAME_STATE_EVERY_PLAY:
+            case GAME_STATE_RANKING:
                 StartCoroutine(BackToIntroSequence()); 
                 break;
-            case 9044:
+            case GAME_STATE_FREE_AD:
                 StartCoroutine(BackToIntroSequence());
                 break;
-            case 9047:
+            case GAME_STATE_POPUP_ON_VIDEO_REWARD:
                 KeyPopupOFF();
                 break;
-            case 9014:
+            case GAME_STATE_CHEARACTER_SELECT_ING:
                 StartCoroutine(CharacterChooseBackToSelectStageSequence());
                 break;
-            case 9029:
+            case GAME_STATE_CHARACTER_GACHA_END:
                 StartCoroutine(CharacterChooseBackToSelectStageSequence());
                 break;
-            case 9020:
+            case GAME_STATE_PLAY:
                 if(b_IsUITutorialDone)
                     SetGamePause(true);
                 break;
-            case 9021:
+            case GAME_STATE_PAUSE:
                 SetGamePause(false);
                 break;
-            case 9031:
+            case GAME_STATE_STAGE_CLEAR:
                 if(b_CanInputBtn)
                     StartCoroutine(FailStageOff ());
                 break;
-            case 9045:
+            case GAME_STATE_COUPON:
                 CloseCoupon();
                 break;
-            case 9049:
+            case GAME_STATE_HOME_PAUSE:
                 PushHomeBtnAndroid(false);
                 break;
-            case 9041:
+            case GAME_STATE_POPUP_ON_CREDITS:
                 g_GameMangerScript.SetGameState(GAME_STATE_SETTING);
                 obj_Setting_UI.SetActive(true);
                 obj_Credits_UI.SetActive(false);
@@ -178,7 +178,7 @@ public partial class UIManagerGameScene : _ConstData{
 
         b_OnPopupUI = false;
 
-        g_GameMangerScript.SetGameState(9006);
+        g_GameMangerScript.SetGameState(GAME_STATE_SELECT_STAGE_START);
 
         if (t_nGameState == GAME_STATE_SUGGEST_PREMINUM_CHARACTER) {
             b_suggetPurchasePreminumCharacter = false;

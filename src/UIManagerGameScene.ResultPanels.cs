@@ -73,7 +73,7 @@ public partial class UIManagerGameScene : _ConstData
         g_MonsterArrayManagerScript.RestartMonsterData();
 
         b_TimeCount = false;
-        g_GameMangerScript.SetGameState(9031);
+        g_GameMangerScript.SetGameState(GAME_STATE_STAGE_CLEAR);
 
         g_StageManagerScript.StartFloorClearSequence();
         g_StageManagerScript.FloorRankPanelActive(false);
@@ -316,7 +316,7 @@ public partial class UIManagerGameScene : _ConstData
                 t_nPrevState = t_nGameState;
                 b_InternetPopupOpen = true;
                 obj_NotConnect_Internet_UI.SetActive(true);
-                g_GameMangerScript.SetGameState(9050);
+                g_GameMangerScript.SetGameState(GAME_STATE_INTERNET_POPUP_ON);
 
                 yield return new WaitWhile(() => b_InternetPopupOpen == true);
 

@@ -51,7 +51,7 @@ public partial class UIManagerGameScene : _ConstData
         yield return new WaitForSeconds(outScreenTime);
 
         this.SetAdFreeKeyBtnOut();
-        this.g_GameMangerScript.SetGameState(9036);
+        this.g_GameMangerScript.SetGameState(GAME_STATE_RANKING);
         // A duration of 0 snaps the zoom to 1.5 at once, since the screen is black anyway.
         this.g_CameraManagerScript.ChangeCameraOrthoSize(1.5f, 0.0f);
         this.obj_Purchase_Key_UI.SetActive(false);
@@ -111,7 +111,7 @@ public partial class UIManagerGameScene : _ConstData
         this.g_FadingScript.SetFadeState(true);
         yield return new WaitForSeconds(outScreenTime);
 
-        this.g_GameMangerScript.SetGameState(9006);
+        this.g_GameMangerScript.SetGameState(GAME_STATE_SELECT_STAGE_START);
         this.g_CameraManagerScript.ChangeCameraOrthoSize(5.5f, 0.0f);
         // Existing minions are removed first, so that the preview below does not stack on top of
         // old objects.
@@ -161,7 +161,7 @@ public partial class UIManagerGameScene : _ConstData
 
         this.g_MinionManagerScript.AllRemoveGameObjMinion();
         this.TextNew(false, string.Empty, string.Empty);
-        this.g_GameMangerScript.SetGameState(9031);
+        this.g_GameMangerScript.SetGameState(GAME_STATE_STAGE_CLEAR);
         this.g_CameraManagerScript.ChangeCameraOrthoSize(5.5f, 0.0f);
         this.GameObjectYAxisMove(this.obj_Btn_Select, this.f_Btn_Bottom_Out_Pos, 0.0f);
         // 다시 보여줌
@@ -240,7 +240,7 @@ public partial class UIManagerGameScene : _ConstData
         this.g_MonsterArrayManagerScript.RestartMonsterData();
 
         this.b_TimeCount = false;
-        this.g_GameMangerScript.SetGameState(9006);
+        this.g_GameMangerScript.SetGameState(GAME_STATE_SELECT_STAGE_START);
         this.g_StageManagerScript.CloseFloorClearSequence();
         // The floor info is rebuilt from N_Selected_Floor, so the same floor is offered again.
         this.g_StageManagerScript.SetFloorInfo(GameManager.Instance.N_Selected_Floor);
@@ -276,7 +276,7 @@ public partial class UIManagerGameScene : _ConstData
         this.g_MinionManagerScript.SetPlayerSight(false);
         // Key input is turned back on here, because the start and restart flows turn it off.
         this.g_MinionManagerScript.SetKeyInputState(true);
-        this.g_GameMangerScript.SetGameState(9006);
+        this.g_GameMangerScript.SetGameState(GAME_STATE_SELECT_STAGE_START);
         this.g_CameraManagerScript.ChangeCameraOrthoSize(5.5f, 0.0f);
         this.GachaRedNewIconActive();
 
@@ -334,7 +334,7 @@ public partial class UIManagerGameScene : _ConstData
 
         this.g_MinionManagerScript.SetSelecterChatacterDefaultPos();
         this.SetAdFreeKeyBtnOut();
-        this.g_GameMangerScript.SetGameState(9027);
+        this.g_GameMangerScript.SetGameState(GAME_STATE_CHARACTER_GACHA_START);
         this.obj_Rank_Panle.transform.DOMoveY(this.f_RankPanle_Out_Pos, 0.0f);
         this.obj_Floor_Clear_Rank.SetActive(false);
         this.g_CameraManagerScript.ChangeCameraOrthoSize(1.5f, 0.0f);
@@ -402,7 +402,7 @@ public partial class UIManagerGameScene : _ConstData
         this.obj_Btn_Normal_PurchaseKey.SetActive(false);
         this.SetIntroBtnsActive(true);
 
-        this.g_GameMangerScript.SetGameState(9027);
+        this.g_GameMangerScript.SetGameState(GAME_STATE_CHARACTER_GACHA_START);
         this.obj_Floor_Clear_Rank.SetActive(false);
         this.g_CameraManagerScript.ChangeCameraOrthoSize(1.5f, 0.0f);
         this.SetIntroBtnsActive(true);
