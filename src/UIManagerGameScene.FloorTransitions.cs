@@ -59,9 +59,9 @@ public partial class UIManagerGameScene : _ConstData
 		g_MonsterArrayManagerScript.RestartMonsterData();
 
 		b_TimeCount = false;
-		// The game state is set to Intro only after the field is emptied, so nothing that reacts
-		// to the state sees leftover minions or monsters.
-		g_GameMangerScript.SetGameState((int)GameState.Intro);
+		// The game state is set to GAME_STATE_SELECT_STAGE_START only after the field is emptied,
+		// so nothing that reacts to the state sees leftover minions or monsters.
+		g_GameMangerScript.SetGameState(GAME_STATE_SELECT_STAGE_START);
 
 		g_StageManagerScript.BackPanelMoveInto(0f);
 		g_StageManagerScript.CloseFloorClearSequence();
@@ -147,7 +147,7 @@ public partial class UIManagerGameScene : _ConstData
 		yield return new WaitForSeconds(.1f);
 
 		b_TimeCount = false;
-		g_GameMangerScript.SetGameState((int)GameState.FloorSelectMoveToGame);
+		g_GameMangerScript.SetGameState(GAME_STATE_INTRO_START);
 		g_ArrayManagerScript.AllClearMapTile();
 		// The stage index is reset to 0 before SetMapLevelAndData, so the map and the red-dot
 		// indicator both start at the first stage.
@@ -306,7 +306,7 @@ public partial class UIManagerGameScene : _ConstData
 		g_ArrayManagerScript.SetFloorStageData(GameManager.Instance.N_Selected_Floor);
 		g_MinionManagerScript.SetPlayerSight(true);
 
-		g_GameMangerScript.SetGameState((int)GameState.FloorSelectMoveToGame);
+		g_GameMangerScript.SetGameState(GAME_STATE_INTRO_START);
 		SetStageRedDotActive(GameManager.Instance.N_Floor_Stage_Count);
 
 		g_StageManagerScript.SetFloorPosDefault();
@@ -448,7 +448,7 @@ public partial class UIManagerGameScene : _ConstData
 
 		g_MinionManagerScript.SetPlayerSight(true);
 
-		g_GameMangerScript.SetGameState((int)GameState.FloorSelectMoveToGame);
+		g_GameMangerScript.SetGameState(GAME_STATE_INTRO_START);
 
 		SetStageRedDotActive(GameManager.Instance.N_Floor_Stage_Count);
 
