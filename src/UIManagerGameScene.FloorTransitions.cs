@@ -95,7 +95,7 @@ public partial class UIManagerGameScene : _ConstData
 	/// <returns>The game.</returns>
 	private IEnumerator StartGame()
 	{
-		g_AudioManagerScript.Audio_Play_Effect(55118);
+		g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_BUTTON);
 		g_MinionManagerScript.SetKeyInputState(false);
 		SetGamePause(false);
 		// State 9009 is set before the fade, and it moves to 9010 once the map is being built.
@@ -259,7 +259,7 @@ public partial class UIManagerGameScene : _ConstData
 			g_StageManagerScript.TopFloorChainLockAppear();
 			g_StageManagerScript.NextFloorMoveSequence();
 			yield return new WaitForSeconds(1f);
-			g_AudioManagerScript.Audio_Play_Effect(55121);
+			g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_OPEN_CHAIN_LOCKER);
 			g_StageManagerScript.SetChaindUnlockAppear();
 			yield return new WaitForSeconds(1f);
 		}
@@ -272,7 +272,7 @@ public partial class UIManagerGameScene : _ConstData
 		// The camera zooms to 3.5 over 4 seconds while the lift doors open.
 		g_CameraManagerScript.ChangeCameraOrthoSize(3.5f, 4f);
 		g_StageManagerScript.TurnOnElevatorLight(true);
-		g_AudioManagerScript.Audio_Play_Effect(55124);
+		g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_ELEVATOR_BELL);
 		yield return new WaitForSeconds(1.2f);
 
 		g_StageManagerScript.OpenElevatorDoor();
@@ -400,7 +400,7 @@ public partial class UIManagerGameScene : _ConstData
 			g_StageManagerScript.TopFloorChainLockAppear();
 			g_StageManagerScript.NextFloorMoveSequence();
 			yield return new WaitForSeconds(1f);
-			g_AudioManagerScript.Audio_Play_Effect(55121);
+			g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_OPEN_CHAIN_LOCKER);
 			g_StageManagerScript.SetChaindUnlockAppear();
 			yield return new WaitForSeconds(1f);
 		}
@@ -411,7 +411,7 @@ public partial class UIManagerGameScene : _ConstData
 		}
 
 		g_StageManagerScript.TurnOnElevatorLight(true);
-		g_AudioManagerScript.Audio_Play_Effect(55124);
+		g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_ELEVATOR_BELL);
 		yield return new WaitForSeconds(1.2f);
 
 		g_StageManagerScript.OpenElevatorDoor();

@@ -73,7 +73,7 @@ public partial class UIManagerGameScene : _ConstData {
 	
 	IEnumerator GameStart_Setting ()
 	{
-		g_AudioManagerScript.Audio_Play_Effect (55118);
+		g_AudioManagerScript.Audio_Play_Effect (AUDIO_EFFECT_BUTTON);
 		float t_Blocking_Time = g_FadingScript.BeginFade (1);
 		g_FadingScript.SetFadeState (true);
 		yield return new WaitForSeconds (t_Blocking_Time);
@@ -116,7 +116,7 @@ public partial class UIManagerGameScene : _ConstData {
 	
 	IEnumerator GameStart_FreeAd ()
 	{
-		g_AudioManagerScript.Audio_Play_Effect (55118);
+		g_AudioManagerScript.Audio_Play_Effect (AUDIO_EFFECT_BUTTON);
 		float t_Blocking_Time = g_FadingScript.BeginFade (1);
 		g_FadingScript.SetFadeState (true);
 		yield return new WaitForSeconds (t_Blocking_Time);
@@ -161,7 +161,7 @@ public partial class UIManagerGameScene : _ConstData {
 		// back to true.
 		b_CanPopupCrossPromotion = false;
 		
-		g_AudioManagerScript.Audio_Play_Effect (55118);
+		g_AudioManagerScript.Audio_Play_Effect (AUDIO_EFFECT_BUTTON);
 		float t_Blocking_Time = g_FadingScript.BeginFade (1);
 		g_FadingScript.SetFadeState (true);
 		yield return new WaitForSeconds (t_Blocking_Time);
@@ -265,7 +265,7 @@ public partial class UIManagerGameScene : _ConstData {
 		if(leaderboardLoginShowonly)
 			return;
 
-		g_AudioManagerScript.Audio_Play_Effect (55118);
+		g_AudioManagerScript.Audio_Play_Effect (AUDIO_EFFECT_BUTTON);
 		CrossPromotionPopup ();
 	}
 	//CrossPromotion
@@ -451,7 +451,7 @@ public partial class UIManagerGameScene : _ConstData {
 		g_StageManagerScript.TurnOnElevatorLight (false);
 		g_StageManagerScript.FloorRankPanelActive (false);
 		b_GamePlaying = true;
-		g_AudioManagerScript.Audio_Play_Effect (55118);
+		g_AudioManagerScript.Audio_Play_Effect (AUDIO_EFFECT_BUTTON);
 
 		// Floor progress is saved before the elevator sequence, so it is stored even if the
 		// sequence is cut short.
@@ -476,7 +476,7 @@ public partial class UIManagerGameScene : _ConstData {
 		yield return new WaitForSeconds (0.4f);
 
 		g_StageManagerScript.TurnOnElevatorLight (true);
-		g_AudioManagerScript.Audio_Play_Effect (55124);
+		g_AudioManagerScript.Audio_Play_Effect (AUDIO_EFFECT_ELEVATOR_BELL);
 		yield return new WaitForSeconds (1.2f);
 
 		g_StageManagerScript.OpenElevatorDoor ();

@@ -103,7 +103,7 @@ public partial class UIManagerGameScene : _ConstData
 
         obj_Floor_Clear_Rank.SetActive(true);
         ShowRanking(0);
-        g_AudioManagerScript.Audio_Play_Effect(55111);
+        g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_FLOOR_MOVE);
         obj_Rank_Panle.transform.DOMoveY(f_RankPanle_In_Pos, 1f);
 
         // Next appears only if another floor exists. The key cost shows only while that floor is

@@ -19,7 +19,7 @@ public partial class UIManagerGameScene : _ConstData
     /// </summary>
     IEnumerator GetRankingList()
     {
-        this.g_AudioManagerScript.Audio_Play_Effect(55118);
+        this.g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_BUTTON);
         this.b_GetRankListDone = false;
 
         // 일반모드 랭크 가져오기
@@ -105,7 +105,7 @@ public partial class UIManagerGameScene : _ConstData
     IEnumerator CharacterChooseBackToSelectStageSequence()
     {
         ConsoleAppend("CharacterChooseBackToSelectStage ");
-        this.g_AudioManagerScript.Audio_Play_Effect(55118);
+        this.g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_BUTTON);
 
         float outScreenTime = this.g_FadingScript.BeginFade(1); // 화면을 점점 어두워지게
         this.g_FadingScript.SetFadeState(true);
@@ -150,7 +150,7 @@ public partial class UIManagerGameScene : _ConstData
     /// </summary>
     IEnumerator ClearGandolaSequence()
     {
-        this.g_AudioManagerScript.Audio_Play_Effect(55118);
+        this.g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_BUTTON);
 
         float outScreenTime = this.g_FadingScript.BeginFade(1); // 화면을 점점 어두워지게
         this.g_FadingScript.SetFadeState(true);
@@ -191,7 +191,7 @@ public partial class UIManagerGameScene : _ConstData
         // The timer is stopped and key input is blocked before any delay, so the game cannot tick
         // or react during the 0.2 second wait.
         this.b_TimeCount = false;
-        this.g_AudioManagerScript.Audio_Play_Effect(55118);
+        this.g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_BUTTON);
         this.g_MinionManagerScript.SetKeyInputState(false);
         this.SetGamePause(false);
 
@@ -263,7 +263,7 @@ public partial class UIManagerGameScene : _ConstData
     /// </summary>
     IEnumerator BackToIntroSequence()
     {
-        this.g_AudioManagerScript.Audio_Play_Effect(55118);
+        this.g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_BUTTON);
         float outScreenTime = this.g_FadingScript.BeginFade(1); // 화면을 점점 어두워지게
         this.g_FadingScript.SetFadeState(true);
         yield return new WaitForSeconds(outScreenTime);
@@ -323,7 +323,7 @@ public partial class UIManagerGameScene : _ConstData
     /// </summary>
     IEnumerator GachaChoName()
     {
-        this.g_AudioManagerScript.Audio_Play_Effect(55118);
+        this.g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_BUTTON);
         float outScreenTime = this.g_FadingScript.BeginFade(1); // 화면을 점점 어두워지게
         this.g_FadingScript.SetFadeState(true);
         yield return new WaitForSeconds(outScreenTime);
