@@ -108,7 +108,7 @@ public partial class UIManagerGameScene : _ConstData
             // The hand starts at the centre of the width and at 31.5% of the height (0.09 × 3.5).
             // On a 1080×1920 screen that is (540, 604.8). TutorHandMoveUp sends it to 58.5%
             // (1123.2).
-            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2((float)Screen.width * 0.5f, (float)Screen.height * 0.09f * 3.5f);
+            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2(Screen.width * 0.5f, Screen.height * 0.09f * 3.5f);
             // Repeats every 1 s while the tween lasts 0.5 s, so the hand moves and then rests for
             // half a second each cycle.
             InvokeRepeating("TutorHandMoveUp", 0, 1f);
@@ -129,7 +129,7 @@ public partial class UIManagerGameScene : _ConstData
             obj_Tutorial_UI.SetActive(true);
             // 0.16 × 2 puts the hand at 32% of the width. TutorHandMoveRight slides it to 72%
             // (0.16 × 4.5), for example from 345.6 to 777.6 on a 1080-wide screen.
-            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2((float)Screen.width * 0.16f * 2, (float)Screen.height * .5f);
+            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2(Screen.width * 0.16f * 2, Screen.height * .5f);
             InvokeRepeating("TutorHandMoveRight", 0, 1f);
             n_Tutorial_Step = 5;
         }
@@ -150,7 +150,7 @@ public partial class UIManagerGameScene : _ConstData
             obj_Tutorial_UI.SetActive(true);
             obj_Tutor_Hand_Up_Right_01.SetActive(false);
             obj_Tutor_Hand_Down_Left_01.SetActive(true);
-            obj_Tutor_Hand_Down_Left_01.transform.position = new Vector2((float)Screen.width * 0.5f, (float)Screen.height * 0.09f * 6.5f);
+            obj_Tutor_Hand_Down_Left_01.transform.position = new Vector2(Screen.width * 0.5f, Screen.height * 0.09f * 6.5f);
             InvokeRepeating("TutorHandMoveDown", 0, 1f);
             n_Tutorial_Step = 8;
         }
@@ -167,7 +167,7 @@ public partial class UIManagerGameScene : _ConstData
         else if (n_Tutorial_Step == 10)
         {
             obj_Tutorial_UI.SetActive(true);
-            obj_Tutor_Hand_Down_Left_01.transform.position = new Vector2((float)Screen.width * 0.16f * 4.5f, (float)Screen.height * .5f);
+            obj_Tutor_Hand_Down_Left_01.transform.position = new Vector2(Screen.width * 0.16f * 4.5f, Screen.height * .5f);
             InvokeRepeating("TutorHandMoveLeft", 0, 1f);
             n_Tutorial_Step = 11;
         }
@@ -197,8 +197,8 @@ public partial class UIManagerGameScene : _ConstData
             obj_Tutor_Hand_Down_Left_01.SetActive(false);
             obj_Tutor_Boost_X1.SetActive(true);
             obj_Tutor_Boost_X2.SetActive(false);
-            obj_Tutor_Boost_X1.transform.position = new Vector2((float)Screen.width * 0.5f, (float)Screen.height * 0.09f * 2f);
-            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2((float)Screen.width * 0.16f * 2, (float)Screen.height * .5f);
+            obj_Tutor_Boost_X1.transform.position = new Vector2(Screen.width * 0.5f, Screen.height * 0.09f * 2f);
+            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2(Screen.width * 0.16f * 2, Screen.height * .5f);
             InvokeRepeating("TutorHandMoveRight", 0, 1f);
             n_Tutorial_Step = 16;
         }
@@ -209,7 +209,7 @@ public partial class UIManagerGameScene : _ConstData
         else if (n_Tutorial_Step == 17)
         {
             CancelInvoke("TutorHandMoveRight");
-            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2((float)Screen.width * 0.16f * 2, (float)Screen.height * .5f);
+            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2(Screen.width * 0.16f * 2, Screen.height * .5f);
             obj_Tutorial_UI.SetActive(false);
         }
         else if (n_Tutorial_Step == 18)
@@ -217,9 +217,9 @@ public partial class UIManagerGameScene : _ConstData
             obj_Tutorial_UI.SetActive(true);
             obj_Tutor_Boost_X1.SetActive(false);
             obj_Tutor_Boost_X2.SetActive(true);
-            obj_Tutor_Boost_X2.transform.position = new Vector2((float)Screen.width * 0.5f, (float)Screen.height * 0.09f * 2f);
+            obj_Tutor_Boost_X2.transform.position = new Vector2(Screen.width * 0.5f, Screen.height * 0.09f * 2f);
             obj_Tutor_Hand_Up_Right_01.SetActive(true);
-            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2((float)Screen.width * 0.16f * 2, (float)Screen.height * .5f);
+            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2(Screen.width * 0.16f * 2, Screen.height * .5f);
             InvokeRepeating("TutorHandMoveRight", 0, 1f);
             n_Tutorial_Step = 19;
         }
@@ -249,63 +249,63 @@ public partial class UIManagerGameScene : _ConstData
     {
         // Resets to the start once the hand is within 1 pixel of the top target. The margin lets
         // the reset fire even if the position lands just short of the target.
-        if (obj_Tutor_Hand_Up_Right_01.transform.position.y > ((float)Screen.height * 0.09f * 6.5f) - 1f)
+        if (obj_Tutor_Hand_Up_Right_01.transform.position.y > (Screen.height * 0.09f * 6.5f) - 1f)
         {
-            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2((float)Screen.width * 0.5f, (float)Screen.height * 0.09f * 3.5f);            
+            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2(Screen.width * 0.5f, Screen.height * 0.09f * 3.5f);            
         }
 
-        obj_Tutor_Hand_Up_Right_01.transform.DOMoveY((float)Screen.height * 0.09f * 6.5f, 0.5f);
+        obj_Tutor_Hand_Up_Right_01.transform.DOMoveY(Screen.height * 0.09f * 6.5f, 0.5f);
     }
 
     private void TutorHandMoveRight()
     {
 
-        if (obj_Tutor_Hand_Up_Right_01.transform.position.x > ((float)Screen.width * 0.16f * 4.5f) - 1f)
+        if (obj_Tutor_Hand_Up_Right_01.transform.position.x > (Screen.width * 0.16f * 4.5f) - 1f)
         {
-            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2((float)Screen.width * 0.16f * 2, (float)Screen.height * .5f);
+            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2(Screen.width * 0.16f * 2, Screen.height * .5f);
         }
 
-        obj_Tutor_Hand_Up_Right_01.transform.DOMoveX((float)Screen.width * 0.16f * 4.5f, 0.5f);
+        obj_Tutor_Hand_Up_Right_01.transform.DOMoveX(Screen.width * 0.16f * 4.5f, 0.5f);
     }
 
     private void TutorHandMoveDown()
     {
-        if (obj_Tutor_Hand_Down_Left_01.transform.position.y < ((float)Screen.height * 0.09f * 3.5f) + 1f)
+        if (obj_Tutor_Hand_Down_Left_01.transform.position.y < (Screen.height * 0.09f * 3.5f) + 1f)
         {
-            obj_Tutor_Hand_Down_Left_01.transform.position = new Vector2((float)Screen.width * 0.5f, (float)Screen.height * 0.09f * 6.5f);
+            obj_Tutor_Hand_Down_Left_01.transform.position = new Vector2(Screen.width * 0.5f, Screen.height * 0.09f * 6.5f);
         }
 
-        obj_Tutor_Hand_Down_Left_01.transform.DOMoveY((float)Screen.height * 0.09f * 3.5f, 0.5f);
+        obj_Tutor_Hand_Down_Left_01.transform.DOMoveY(Screen.height * 0.09f * 3.5f, 0.5f);
     }
 
     private void TutorHandMoveLeft()
     {
-        if (obj_Tutor_Hand_Down_Left_01.transform.position.x < ((float)Screen.width * 0.16f * 4.5f) + 1f)
+        if (obj_Tutor_Hand_Down_Left_01.transform.position.x < (Screen.width * 0.16f * 4.5f) + 1f)
         {
-            obj_Tutor_Hand_Down_Left_01.transform.position = new Vector2((float)Screen.width * 0.16f * 4.5f, (float)Screen.height * .5f);
+            obj_Tutor_Hand_Down_Left_01.transform.position = new Vector2(Screen.width * 0.16f * 4.5f, Screen.height * .5f);
         }
 
-        obj_Tutor_Hand_Down_Left_01.transform.DOMoveX((float)Screen.width * 0.16f * 2, 0.5f);
+        obj_Tutor_Hand_Down_Left_01.transform.DOMoveX(Screen.width * 0.16f * 2, 0.5f);
     }
 
     private void TutorHandMoveBoost01()
     {
-        if (obj_Tutor_Hand_Up_Right_01.transform.position.x > ((float)Screen.width * 0.16f * 2.5f) - 1f)
+        if (obj_Tutor_Hand_Up_Right_01.transform.position.x > (Screen.width * 0.16f * 2.5f) - 1f)
         {
-            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2((float)Screen.width * 0.16f * 1, (float)Screen.height * .5f);
+            obj_Tutor_Hand_Up_Right_01.transform.position = new Vector2(Screen.width * 0.16f * 1, Screen.height * .5f);
         }
 
-        obj_Tutor_Hand_Up_Right_01.transform.DOMoveX((float)Screen.width * 0.16f * 2.5f, 0.5f);
+        obj_Tutor_Hand_Up_Right_01.transform.DOMoveX(Screen.width * 0.16f * 2.5f, 0.5f);
     }
 
     private void TutorHandMoveBoost02()
     {
-        if (obj_Tutor_Hand_Up_Right_02.transform.position.x > ((float)Screen.width * 0.16f * 5f) - 1f)
+        if (obj_Tutor_Hand_Up_Right_02.transform.position.x > (Screen.width * 0.16f * 5f) - 1f)
         {
-            obj_Tutor_Hand_Up_Right_02.transform.position = new Vector2((float)Screen.width * 0.16f * 3.5f, (float)Screen.height * .5f);
+            obj_Tutor_Hand_Up_Right_02.transform.position = new Vector2(Screen.width * 0.16f * 3.5f, Screen.height * .5f);
         }
 
-        obj_Tutor_Hand_Up_Right_02.transform.DOMoveX((float)Screen.width * 0.16f * 5, 0.5f);
+        obj_Tutor_Hand_Up_Right_02.transform.DOMoveX(Screen.width * 0.16f * 5, 0.5f);
     }
     #endregion
 
@@ -404,7 +404,7 @@ public partial class UIManagerGameScene : _ConstData
 
             // The offer needs three things: a roll below N_SeasonCharacterPercent, at least one
             // locked premium character other than the samurai, and a floor above 1.
-            if ((int)randomValue < (int)GameManager.Instance.N_SeasonCharacterPercent)
+            if (randomValue < GameManager.Instance.N_SeasonCharacterPercent)
             {
 
 
