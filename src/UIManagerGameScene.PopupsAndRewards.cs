@@ -214,8 +214,7 @@ public partial class UIManagerGameScene : _ConstData{
     }
 
     IEnumerator PopupActive(int stateNum){
-        int rand = stateNum;
-        switch (rand) {
+        switch (stateNum) {
         case POPUP_UI_GAME:
             obj_Game_Popup_UI.SetActive(true);
             t_Popup.text = text_Quit;

@@ -290,8 +290,7 @@ public partial class UIManagerGameScene : _ConstData
             int randomInt = random.Next(0, 10);
             int PercentNum = 10;
 
-            string guameStateType = type;
-            switch (guameStateType)
+            switch (type)
             {
                 case "play":
                     PercentNum = _ADShowPlayPercent;
