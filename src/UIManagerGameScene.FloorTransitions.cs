@@ -420,9 +420,9 @@ public partial class UIManagerGameScene : _ConstData
 		g_MinionManagerScript.ElevatorPlayerCharacterMoveSequence();
 		yield return new WaitForSeconds(1.5f);
 
-		float f = g_FadingScript.BeginFade((int)FadeState.FadeIn);
+		float f_time = g_FadingScript.BeginFade((int)FadeState.FadeIn);
 		g_FadingScript.SetFadeState(true);
-		yield return new WaitForSeconds(f);
+		yield return new WaitForSeconds(f_time);
 
 		g_CameraManagerScript.SetBlurEffect(true, f_BlurSize, n_BlurIterations);
 		g_ParticleManagerScript.RemoveParticle_Total();
@@ -499,9 +499,9 @@ public partial class UIManagerGameScene : _ConstData
 
 		g_MinionManagerScript.SetKeyInputState(false);
 		
-		float f = g_FadingScript.BeginFade((int)FadeState.FadeIn);
+		float f_time = g_FadingScript.BeginFade((int)FadeState.FadeIn);
 		g_FadingScript.SetFadeState(true);
-		yield return new WaitForSeconds(f);
+		yield return new WaitForSeconds(f_time);
 
 		g_ParticleManagerScript.RemoveParticle_Total();
 
@@ -654,9 +654,9 @@ public partial class UIManagerGameScene : _ConstData
 		yield return new WaitForSeconds(2f);
 
 		g_FadingScript.SetRedFadeState(false);
-		float f = g_FadingScript.BeginFade((int)FadeState.FadeIn);
+		float f_time = g_FadingScript.BeginFade((int)FadeState.FadeIn);
 		g_FadingScript.SetFadeState(true);
-		yield return new WaitForSeconds(f);
+		yield return new WaitForSeconds(f_time);
 		// The last preview character is swapped in while the screen is covered, and the method
 		// ends as the fade-out starts.
 		g_MinionManagerScript.PreviewLastPlayerCharacter();

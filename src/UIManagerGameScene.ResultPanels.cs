@@ -15,7 +15,7 @@ public partial class UIManagerGameScene : _ConstData
     /// </summary>
     IEnumerator StageClearPanelActive()
     {
-        float times = 0f;
+        float blurRange = 0f;
         b_CanInputBtn = false;
 
         // Only clearing the highest unlocked floor raises the cleared count. Replaying a lower
@@ -92,10 +92,10 @@ public partial class UIManagerGameScene : _ConstData
         // takes 6 steps. Each 0.01 s wait lasts at least one frame.
         while (true)
         {
-            times += 1f;
-            g_CameraManagerScript.SetBlurEffect(true, times, n_BlurIterations);
+            blurRange += 1f;
+            g_CameraManagerScript.SetBlurEffect(true, blurRange, n_BlurIterations);
 
-            if (times > f_BlurSize)
+            if (blurRange > f_BlurSize)
                 break;
 
             yield return new WaitForSeconds(0.01f);
@@ -234,15 +234,15 @@ public partial class UIManagerGameScene : _ConstData
 
         }
 
-        float times = 0f;
+        float blurRange = 0f;
 
         // This blur rises 0.3 per frame, slower than the clear sequence's ramp.
         while (true)
         {
-            times += 0.3f;
-            g_CameraManagerScript.SetBlurEffect(true, times, n_BlurIterations);
+            blurRange += 0.3f;
+            g_CameraManagerScript.SetBlurEffect(true, blurRange, n_BlurIterations);
 
-            if (times > f_BlurSize)
+            if (blurRange > f_BlurSize)
                 break;
 
             yield return null;

@@ -671,7 +671,7 @@ public partial class UIManagerGameScene : _ConstData
     IEnumerator FailSequenceStart()
     {
 
-        float effect = 0;
+        float blurRange = 0;
         
         obj_GamePlay_UI.SetActive(false);
         g_CameraManagerScript.ChangeCameraOrthoSize(3f, 3f);
@@ -753,10 +753,10 @@ public partial class UIManagerGameScene : _ConstData
         while (true)
         {
             // Ramps the blur 0.3 per frame, then opens the fail panel by scaling it up in Y.
-            effect += 0.3f;
-            g_CameraManagerScript.SetBlurEffect(true, effect, n_BlurIterations);
+            blurRange += 0.3f;
+            g_CameraManagerScript.SetBlurEffect(true, blurRange, n_BlurIterations);
 
-            if (effect > f_BlurSize)
+            if (blurRange > f_BlurSize)
             {
                 break;
             }
