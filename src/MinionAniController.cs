@@ -91,19 +91,19 @@ public class MinionAniController : _ConstData
 
 			switch( direction )
 			{
-            case 11151:
+            case MOVE_DIRECTION_FORWARD:
                     _particle.transform.localEulerAngles = new Vector3(0,   0, 0);
 					g_ItemManagerScript.SetCreateItem( ITEM_SHOTGUN_BULLET, new Vector3( obj_Hand_Swords[0].transform.position.x, 0, obj_Hand_Swords[0].transform.position.z ), MOVE_DIRECTION_FORWARD, 0 );			
 					break;
-            case 11152:
+            case MOVE_DIRECTION_RIGHT:
                     _particle.transform.localEulerAngles = new Vector3(0,  90, 0);
 					g_ItemManagerScript.SetCreateItem( ITEM_SHOTGUN_BULLET, new Vector3( obj_Hand_Swords[0].transform.position.x, 0, obj_Hand_Swords[0].transform.position.z ), MOVE_DIRECTION_RIGHT, 0 );
 					break;
-            case 11153:
+            case MOVE_DIRECTION_BACK:
                     _particle.transform.localEulerAngles = new Vector3(0, 180, 0);
 					g_ItemManagerScript.SetCreateItem( ITEM_SHOTGUN_BULLET, new Vector3( obj_Hand_Swords[0].transform.position.x, 0, obj_Hand_Swords[0].transform.position.z ), MOVE_DIRECTION_BACK, 0 );
 					break;
-            case 11154:
+            case MOVE_DIRECTION_LEFT:
                     _particle.transform.localEulerAngles = new Vector3(0, 270, 0);
 					g_ItemManagerScript.SetCreateItem( ITEM_SHOTGUN_BULLET, new Vector3( obj_Hand_Swords[0].transform.position.x, 0, obj_Hand_Swords[0].transform.position.z ), MOVE_DIRECTION_LEFT, 0 );
 					break;

@@ -433,7 +433,7 @@ public class MinionController : _ConstData {
 	#region CUR_GAME_STATE_PROCESS
 
 	/// <summary>
-	/// Minions move only in GAME_STATE_PLAY or state 9031. Types at or above TYPE_NOT_MOVE_OBJ
+	/// Minions move only in GAME_STATE_PLAY or GAME_STATE_STAGE_CLEAR. Types at or above TYPE_NOT_MOVE_OBJ
 	/// never run MinionProcess.
 	/// </summary>
 	void GameProcess()
@@ -441,7 +441,7 @@ public class MinionController : _ConstData {
 		switch(g_GameStateMangerScript.GetGameState())
 		{
 			case GAME_STATE_PLAY:
-			case 9031:
+			case GAME_STATE_STAGE_CLEAR:
 				if(this.n_MinionType < TYPE_NOT_MOVE_OBJ)
 				{
 					MinionProcess();
