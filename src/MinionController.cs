@@ -734,7 +734,7 @@ public class MinionController : _ConstData {
 	public void SetScaleUp() // 꼬리 추가
 	{
 		int addedCount = 0;
-		float a = 1.0f;
+		float scale = 1.0f;
 	
 		for(int i=0; i<arrayAddMinions.Length; i++)
 		{
@@ -745,24 +745,24 @@ public class MinionController : _ConstData {
 			}
 		}
 
-		a = a + (addedCount * 0.1f);
+		scale = scale + (addedCount * 0.1f);
 
-		this.gameObject.transform.localScale = new Vector3(a, a, a);
+		this.gameObject.transform.localScale = new Vector3(scale, scale, scale);
 	}
 
 	public int GetCountUpMinions()
 	{
-		int t = 0;
+		int count = 0;
 
 		for(int i=0; i<arrayAddMinions.Length; i++)
 		{
 			if(this.arrayAddMinions[i] != null)
 			{
-				t++;
+				count++;
 			}
 		}
 
-		return t;
+		return count;
 	}
 
 	/// <summary>
