@@ -85,7 +85,6 @@ public class StageManager : _ConstData {
 	/// </summary>
 	public void SetPreviewCharacterPanel(float cameraOrthosize)
 	{
-		float cameraScale = Screen.height / (Screen.width / 16f) / 9f;
 		// move in pos
 		v_Character_Panel_Move_In = MainCamera.ScreenToWorldPoint(new Vector3(Screen.width * 0.16f * 0.7f, Screen.height * 0.09f * 1.0f, cameraOrthosize * 0.1f * 5));
 		// move out pos 
