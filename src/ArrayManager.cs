@@ -221,62 +221,62 @@ public class ArrayManager : _ConstData {
 					// cells of units and items, gets a plain floor piece under it.
 					if (g_ObjectTileArray [i, j] >= MAP_TIME_WALL || g_ObjectTileArray [i, j] == MAP_TILE_BLOCK || g_ObjectTileArray [i, j] == MAP_TILE_NORMAL_EXITDOOR) {
 						switch (g_ObjectTileArray [i, j]) {
-						case 51:
+						case MAP_TILE_WALL_LEFT_FRONT_CORNER:
 							// The prefab index equals the tile value, so array_MapTile must have
 							// an entry at every index listed here. Column j maps to world x and
 							// row i to world z, one unit per cell.
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [51].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_LEFT_FRONT_CORNER].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 52:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [52].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_FRONT_NORMAL_01:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_FRONT_NORMAL_01].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 53:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [53].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_RIGHT_FRONT_CORNER:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_RIGHT_FRONT_CORNER].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 61:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [61].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_LEFT_NORMAL_01:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_LEFT_NORMAL_01].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 63:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [63].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_RIGHT_NORMAL_01:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_RIGHT_NORMAL_01].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
 						case MAP_TILE_BLOCK:
 							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_BLOCK].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 71:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [71].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_LEFT_BOTTOM_CORNER:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_LEFT_BOTTOM_CORNER].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 73:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [73].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_RIGHT_BOTTOM_CORNER:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_RIGHT_BOTTOM_CORNER].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 81:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [81].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_SQUARE_LEFT_UP:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_SQUARE_LEFT_UP].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 82:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [82].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_SQUARE_Right_UP:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_SQUARE_Right_UP].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 83:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [83].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_FRONT_WINDOW_RIGHT:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_FRONT_WINDOW_RIGHT].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 91:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [91].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_SQUARE_LEFT_DOWN:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_SQUARE_LEFT_DOWN].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 92:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [92].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_SQUARE_RIGHT_DOWN:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_SQUARE_RIGHT_DOWN].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 54:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [54].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_BARRIER_COUCH_1x1:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_BARRIER_COUCH_1x1].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 72:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [72].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_WALL_BOTTOM_NORMAL:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_WALL_BOTTOM_NORMAL].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 55:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [55].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_BARRIER_DESK_1x2_L:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_BARRIER_DESK_1x2_L].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 57:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [57].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_BARRIER_SCRAPS_1x1_01:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_BARRIER_SCRAPS_1x1_01].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
-						case 58:
-							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [58].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
+						case MAP_TILE_BARRIER_SCRAPS_1x1_02:
+							array_TilArray [i, j] = EZ_PoolManager.Spawn(array_MapTile [MAP_TILE_BARRIER_SCRAPS_1x1_02].transform, new Vector3 (g_MinionCreatePos.transform.position.x + j, g_MinionCreatePos.transform.position.y, g_MinionCreatePos.transform.position.z + i), Quaternion.identity);
 							break;
 						}
 					} else {
