@@ -66,27 +66,27 @@ public class MonsterArrayManager : _ConstData
         // unless something sets it earlier, no case matches and the types keep their defaults.
         switch(n_Map)
         {
-            case 51213:
+            case MAP_FOREST_FROG:
                 n_MonsterType = FOREST_MONSTER_TYPE_SPRING_FROG;
                 n_BossType = BOSS_MONSTER_TYPE_WALK_FROG;
                 break;
-            case 51214:
+            case MAP_FOREST_OWL:
                 n_MonsterType = FOREST_MONSTER_TYPE_SPRING_OWL;
                 n_BossType = BOSS_MONSTER_TYPE_WALK_OWL;
                 break;
-            case 51215:
+            case MAP_FOREST_DEER:
                 n_MonsterType = FOREST_MONSTER_TYPE_SPRING_DEER;
                 n_BossType = BOSS_MONSTER_TYPE_WALK_DEER;
                 break;
-            case 51216:
+            case MAP_FOREST_WOLF:
                 n_MonsterType = FOREST_MONSTER_TYPE_SPRING_WOLF;
                 n_BossType = BOSS_MONSTER_TYPE_WALK_WOLF;
                 break;
-            case 51217:
+            case MAP_FOREST_BEAR:
                 n_MonsterType = FOREST_MONSTER_TYPE_SPRING_BEAR;
                 n_BossType = BOSS_MONSTER_TYPE_WALK_BEAR;
                 break;
-            case 51218:
+            case MAP_ICE_OCTO:
                 n_MonsterType = MONSTER_TYPE_FIX_OCTO;
                 n_BossType = BOSS_MONSTER_TYPE_OCTO;
                 break;
@@ -171,7 +171,7 @@ public class MonsterArrayManager : _ConstData
                 n_Xpos = UnityEngine.Random.Range(GameManager.Instance.N_MapStartXWidth + 1, GameManager.Instance.N_MapLastXWidth - 1);
                 n_Ypos = UnityEngine.Random.Range(GameManager.Instance.N_MapStartYHeight + 1, GameManager.Instance.N_MapLastYHeight - 1); 
 
-                if (g_ArrayManagerScript.checkTileArrayPos(n_Ypos, n_Xpos, 31) == true)
+                if (g_ArrayManagerScript.checkTileArrayPos(n_Ypos, n_Xpos, MAP_TILE_ZOMBIE_NORMAL) == true)
                 {
                     n_Type = UnityEngine.Random.Range(MIDDLE_MONSTER_TYPE_CLOVER, MIDDLE_MONSTER_TYPE_HEART);
                     v_CreatePos = new Vector3(g_MinionManagerScript.g_MinionCreatePos.transform.position.x + n_Xpos, 
@@ -226,26 +226,26 @@ public class MonsterArrayManager : _ConstData
         {
             // Only states 10103 and 10104 do any work; 10103 returns to idle, and 10104 fires one
             // boom particle and then moves on, so the particle plays once per entry into 10104.
-            case 10101:
+            case MONSTER_STATE_BLANK:
                 break;
-            case 10102:
+            case MONSTER_STATE_IDLE:
                 break;
-            case 10103:
+            case MONSTER_STATE_CREATE:
                 SetMonsterState(MONSTER_STATE_IDLE);
                 break;
-            case 10104:
+            case MONSTER_STATE_UP_DOWN_START:
                 SetMonsterState(MONSTER_STATE_UP_DOWN_ING);
                 g_ParticleManagerScript.SetBoomParticle(n_BoomParticleNum, v_BoomParticlePos, 1.0f, false, null, MOVE_DIRECTION_NULL);
                 break;
-            case 10105:
+            case MONSTER_STATE_UP_DOWN_ING:
                 break;
-            case 10106:
+            case MONSTER_STATE_REMOVE:
                 break;
-            case 10117:
+            case MONSTER_STATE_ING_REMOVE:
                 break;
-            case 10110:
+            case MONSTER_STATE_ATTACKED_START:
                 break;
-            case 10111:
+            case MONSTER_STATE_ATTACKED_ING:
                 break;
         }
     }
@@ -278,19 +278,19 @@ public class MonsterArrayManager : _ConstData
         // previous prefab is reused.
         switch (type)
         {
-            case 51320:
+            case MONSTER_TYPE_STAND_ZOMBIE_01:
                 n_MonsterArrayNum = 0;
                 break;
-            case 51321:
+            case MONSTER_TYPE_STAND_ZOMBIE_02:
                 n_MonsterArrayNum = 1;
                 break;
-            case 51322:
+            case MONSTER_TYPE_HALF_ZOMBIE:
                 n_MonsterArrayNum = 2;
                 break;
-            case 51323:
+            case MONSTER_TYPE_GAS_ZOMBIE:
                 n_MonsterArrayNum = 3;
                 break;
-            case 51324:
+            case MONSTER_TYPE_BLOOD_ZOMBIE:
                 n_MonsterArrayNum = 4;
                 break;
         }
