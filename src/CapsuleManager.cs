@@ -159,17 +159,17 @@ public class CapsuleManager : _ConstData {
     /// </summary>
     IEnumerator GachaCharacterStart()
     {
-        g_AudioManagerScript.Audio_Play_Effect(55120);
+        g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_COIN_DROP);
         yield return new WaitForSeconds(0.5f);
-            g_AudioManagerScript.Audio_Play_Effect(55113);
+            g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_MACHINE_PLAYING);
 
-            CapsuleMachineAniState(9028);
+            CapsuleMachineAniState(GAME_STATE_CHARACTER_GACHA_ING);
         // Resets the capsule before it is shown so a second draw does not start from the spot the
         // previous one flew to.
         obj_Capsule_Last_One.transform.localPosition = v_obj_Capsule_Default;
         yield return new WaitForSeconds(2.2f);
-            CapsuleMachineAniState(9027);
-            g_GameMangerScript.SetGameState(9029);
+            CapsuleMachineAniState(GAME_STATE_CHARACTER_GACHA_START);
+            g_GameMangerScript.SetGameState(GAME_STATE_CHARACTER_GACHA_END);
 
 
             //캡슐 머신 퇴장
@@ -198,8 +198,8 @@ public class CapsuleManager : _ConstData {
         obj_Capsule_Last_One.transform.DOLocalRotate(new Vector3(330, 181, 59), 0);
         obj_Capsule_Last_One.transform.DOScale(0.15f, 0.2f);
         obj_Capsule_Last_One.SetActive(false);
-        g_ParticleManagerScript.SetBoomParticle(52102, obj_GachaPos.transform.position, 1.0f);
-        g_ParticleManagerScript.SetBoomParticle(52119, obj_GachaPos.transform.position, 1.0f);
+        g_ParticleManagerScript.SetBoomParticle(PARTICLE_RED_WAVE_EXPLOSION, obj_GachaPos.transform.position, 1.0f);
+        g_ParticleManagerScript.SetBoomParticle(PARTICLE_GACHA_FIREWORK, obj_GachaPos.transform.position, 1.0f);
         //결과
         RandomCharacter();
             // Must follow RandomCharacter, which sets n_ResultGachaType.
@@ -218,7 +218,7 @@ public class CapsuleManager : _ConstData {
     /// </summary>
     IEnumerator RankCharacterStart()
     {
-        g_AudioManagerScript.Audio_Play_Effect(55127);
+        g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_DRUM);
         //연출
         obj_Capsule_Big_One.transform.DOShakeRotation(4f, 90f, 10, 0f);
 
@@ -231,8 +231,8 @@ public class CapsuleManager : _ConstData {
         obj_Capsule_Big_One.transform.DOLocalRotate(new Vector3(330, 181, 59), 0);
         obj_Capsule_Big_One.transform.DOScale(0.15f, 0.2f);
         obj_Capsule_Big_One.SetActive(false);
-        g_ParticleManagerScript.SetBoomParticle(52102, obj_GachaPos.transform.position, 1.0f);
-        g_ParticleManagerScript.SetBoomParticle(52119, obj_GachaPos.transform.position, 1.0f);
+        g_ParticleManagerScript.SetBoomParticle(PARTICLE_RED_WAVE_EXPLOSION, obj_GachaPos.transform.position, 1.0f);
+        g_ParticleManagerScript.SetBoomParticle(PARTICLE_GACHA_FIREWORK, obj_GachaPos.transform.position, 1.0f);
         //결과
         SeasonCharacter();
         g_UIManagerScript.GetSeasonCharacterEnd(n_ResultGachaType);
