@@ -190,36 +190,36 @@ public class CameraController : _ConstData
                 break;
 
             //게임 플레이 상태로 전환
-            case 9025:
+            case GAME_STATE_LEVEL_UP:
                 // Passes straight through to the play state.
                 g_GameMangerScript.SetGameState(GAME_STATE_PLAY);
                 break;
 
             //카메라의 AimTarget을 캐릭터를 집을수 있는 자리로 이동.(음식물 분쇄기)
-            case 9031:
+            case GAME_STATE_STAGE_CLEAR:
                 mainCamera.transform.DOLookAt(CurrentCameraAimTartget.transform.position, 1f);
                 break;
 
-            case 9032:
+            case GAME_STATE_STAGE_CLEAR_END:
                 break;
 
             //카메라가 가챠 위치를 향함.
-            case 9027:
-            case 9028:
-            case 9033:
-            case 9034:
-            case 9035:
-            case 9036:
-            case 9042:
+            case GAME_STATE_CHARACTER_GACHA_START:
+            case GAME_STATE_CHARACTER_GACHA_ING:
+            case GAME_STATE_SETTING:
+            case GAME_STATE_PURCHASE_KEY:
+            case GAME_STATE_EVERY_PLAY:
+            case GAME_STATE_RANKING:
+            case GAME_STATE_RANK_CHARACTER:
                 mainCamera.transform.DOLookAt(obj_GachaPos.transform.position, 0f);
                 break;
 
-            case 9029:
-            case 9026:
-            case 9022:
-            case 9023:
-            case 9024:
-            case 9030:
+            case GAME_STATE_CHARACTER_GACHA_END:
+            case GAME_STATE_WAVE_CLEAR:
+            case GAME_STATE_SUCCESS:
+            case GAME_STATE_OVER_START:
+            case GAME_STATE_OVER:
+            case GAME_STATE_RESTART:
                 break;
         }
     }
