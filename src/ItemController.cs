@@ -100,23 +100,23 @@ public class ItemController : _ConstData
         {
             // 61210 and 61211 both just spin, 61212 spins and rises, 61213 stays still, and 61214
             // moves like a bullet. Any other state leaves the object still.
-            case 61210:
+            case ITEM_STATE_CREATE:
             RotateSelfPos();
             break;
 
-            case 61211:
+            case ITEM_STATE_ON_GROUND:
             RotateSelfPos();
             break;
 
-            case 61212:
+            case ITEM_STATE_TAKE:
             RotateSelfPos();
             MoveUp();
             break;
 
-            case 61213:
+            case ITEM_STATE_BLANK:
             break;
 
-            case 61214:
+            case ITEM_STATE_MOVE_BULLET:
             ShotgunBulletMoveDirection();
             break;
         }
@@ -173,10 +173,10 @@ public class ItemController : _ConstData
             // Types not listed here stay in place when the head minion touches them.
             switch (n_ItemType)
             {
-                case 61110: // 수색 레벨 1 
-                case 61112: // 지렛대
-                case 61113: // 빈 병
-                case 61116: // 전구
+                case ITEM_WEAPON_AXE: // 수색 레벨 1 
+                case ITEM_WEAPON_BAT: // 지렛대
+                case ITEM_WEAPON_KATANA: // 빈 병
+                case ITEM_BEAMSAVOR: // 전구
                 // These effects use the managers looked up in Start, so those objects must exist
                 // in the scene.
                 SelfDestoryItem();            
@@ -184,14 +184,14 @@ public class ItemController : _ConstData
                 g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_GET_COIN);
                 break;            
 
-                case 61114:
+                case ITEM_WEAPON_CHAINSAW:
                 SelfDestoryItem();
                 g_MinionManagerScript.HeadMinionWeaponIsVisble(true);
                 g_MinionManagerScript.InvokeChainSawDisapperAni();
                 g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_CHAINSAW);
                 break;
 
-                case 61117:
+                case ITEM_AMMOBOX:
                 SelfDestoryItem();
                 g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_GET_COIN);
                 g_UIManagerScript.IncreaseSwatBoostGage(4);

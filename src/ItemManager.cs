@@ -254,8 +254,8 @@ public class ItemManager : _ConstData
 		// no offset.
 		a_ItemObjArray[index].transform.DOLocalMove(obj_FloorClearKeyPos[key_count].transform.position, 1);		
 		yield return new WaitForSeconds(1);
-		g_ParticleManagerScript.SetBoomParticle( 52101 , obj_FloorClearKeyPos[key_count].transform.position , 1 , (false), null, 11150 ); 
-		g_AudioManagerScript.Audio_Play_Effect(55107);
+		g_ParticleManagerScript.SetBoomParticle( PARTICLE_HIT_RAINBOW_01 , obj_FloorClearKeyPos[key_count].transform.position , 1 , false, null, MOVE_DIRECTION_NULL ); 
+		g_AudioManagerScript.Audio_Play_Effect(AUDIO_EFFECT_GET_COIN);
 		// The slot is freed only while it still holds this key: AllRemoveItem or a wall may have
 		// freed it during the 1 second wait, and a newer item may hold it now.
 		if (a_ItemObjArray[index] == t_Key)
