@@ -59,7 +59,7 @@ public class ArrayManager : _ConstData {
 		array_TilArray = new Transform[GameManager.Instance.N_ArrayMinionYHight, GameManager.Instance.N_ArrayMinionXWidth];
 		for (int i = 0; i < GameManager.Instance.N_ArrayMinionYHight; i++) {
 			for (int j = 0; j < GameManager.Instance.N_ArrayMinionXWidth; j++) {
-				g_ObjectTileArray [i, j] = 0;
+				g_ObjectTileArray [i, j] = MAP_TILE_MINION_EMPTY;
 				array_TilArray [i, j] = null;
 			}
 		}
@@ -479,7 +479,7 @@ public class ArrayManager : _ConstData {
 	/// </summary>
 	public bool checkTileArrayPos(int yPos, int xPos, int type)
 	{
-		if (g_ObjectTileArray [yPos, xPos] == 0) {
+		if (g_ObjectTileArray [yPos, xPos] == MAP_TILE_MINION_EMPTY) {
 			g_ObjectTileArray [yPos, xPos] = type;
 			return true;
 		} else {
