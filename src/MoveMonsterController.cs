@@ -39,26 +39,26 @@ public class MoveMonsterController : _ConstData
     {
         switch (g_nMoveMonsterState)
         {
-            case 10101:
+            case MONSTER_STATE_BLANK:
                 break;
-            case 10102:
+            case MONSTER_STATE_IDLE:
                 break;
-            case 10103:
+            case MONSTER_STATE_CREATE:
                 break;
-            case 10104:
+            case MONSTER_STATE_UP_DOWN_START:
                 break;
-            case 10105:
+            case MONSTER_STATE_UP_DOWN_ING:
                 break;
-            case 10110:
+            case MONSTER_STATE_ATTACKED_START:
                 break;
-            case 10111:
+            case MONSTER_STATE_ATTACKED_ING:
                 break;
-            case 10106:
-                // This runs every frame while in state 10106; the collider comes back only when
-                // CreateZombie turns it on again on spawn.
+            case MONSTER_STATE_REMOVE:
+                // This runs every frame while in MONSTER_STATE_REMOVE; the collider comes back only
+                // when CreateZombie turns it on again on spawn.
                 this.GetComponent<CapsuleCollider>().enabled = false;
                 break;
-            case 10117:
+            case MONSTER_STATE_ING_REMOVE:
                 break;
 
         }
