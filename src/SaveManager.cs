@@ -86,7 +86,7 @@ public class SaveManager
 
     /// <summary>
     /// Reports the unlock state. An unknown number is registered on first call: unlocked only for
-    /// 50101, locked otherwise.
+    /// MINION_TYPE_SECURITY, locked otherwise.
     /// </summary>
     public bool CharacterUnlockLoadData(int characterNum)
     {
@@ -104,7 +104,7 @@ public class SaveManager
                 }
             }
         }
-        if (characterNum == 50101)
+        if (characterNum == _ConstData.MINION_TYPE_SECURITY)
         {
             CharacterData newCharacterData = new CharacterData(characterNum, 1);
             CharacterDatas.Add(newCharacterData);

@@ -87,7 +87,7 @@ public class UnityAdManager : _ConstData
 				CancelInvoke("ForceAlertPrograssDone");
 				
 				//Prograss Dispear
-				g_UIManagerScript.AlertPopupOFF(9044);
+				g_UIManagerScript.AlertPopupOFF(GAME_STATE_FREE_AD);
 				
 				//Show
 				Advertisement.Show (zoneId, options);
@@ -101,7 +101,7 @@ public class UnityAdManager : _ConstData
 		if (Advertisement.isInitialized == false || Advertisement.IsReady () == false)
 		{
 			//Alert : 광고를 준비할 수 없어요 출력
-			g_UIManagerScript.AlertPopupSwitch(2, "The video is not available yet. Try again later");
+			g_UIManagerScript.AlertPopupSwitch(GAME_POPUP_TYPE_PROGRESS, "The video is not available yet. Try again later");
 		}
 	}
 	
