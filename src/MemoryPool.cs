@@ -25,9 +25,9 @@ public class MemoryPool : System.IDisposable, System.Collections.IEnumerable
     {
         if (table != null)
         {
-            int num = table.Length;
+            int count = table.Length;
 
-            for (int i = 0; i < num; ++i)
+            for (int i = 0; i < count; ++i)
             {
                 Item item = table[i];
 
@@ -69,9 +69,9 @@ public class MemoryPool : System.IDisposable, System.Collections.IEnumerable
             return null;
         }
 
-        int num = table.Length;
+        int count = table.Length;
 
-        for (int i = 0; i < num; ++i)
+        for (int i = 0; i < count; ++i)
         {
             Item item = table[i];
 
@@ -96,9 +96,9 @@ public class MemoryPool : System.IDisposable, System.Collections.IEnumerable
             return;
         }
 
-        int num = table.Length;
+        int count = table.Length;
 
-        for (int i = 0; i < num; ++i)
+        for (int i = 0; i < count; ++i)
         {
             Item item = table[i];
 
@@ -121,9 +121,9 @@ public class MemoryPool : System.IDisposable, System.Collections.IEnumerable
             return;
         }
 
-        int num = table.Length;
+        int count = table.Length;
 
-        for (int i = 0; i < num; ++i)
+        for (int i = 0; i < count; ++i)
         {
             Item item = table[i];
 
@@ -145,9 +145,9 @@ public class MemoryPool : System.IDisposable, System.Collections.IEnumerable
             return;
         }
 
-        int num = table.Length;
+        int count = table.Length;
 
-        for (int i = 0; i < num; ++i)
+        for (int i = 0; i < count; ++i)
         {
             Item item = table[i];
 
