@@ -32,8 +32,7 @@ public class Fading : MonoBehaviour {
             alpha += fadeDir * fadeSpeed * Time.deltaTime;
             alpha = Mathf.Clamp01(alpha);
 
-                Color temp = GUI.color;
-            GUI.color = new Color(temp.r, GUI.color.g, GUI.color.b, alpha);
+            GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
             GUI.depth = drawDepth;
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);
 
@@ -54,8 +53,7 @@ public class Fading : MonoBehaviour {
                 redAlpha += redFadeDir * fadeSpeed * Time.deltaTime;
                 redAlpha = Mathf.Clamp01(redAlpha);
             }
-            Color temp = GUI.color;
-            GUI.color = new Color(temp.r, GUI.color.g, GUI.color.b, redAlpha);
+            GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, redAlpha);
             GUI.depth = drawDepth;
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), redDotTexture);
         }
