@@ -1,5 +1,5 @@
 /// <summary>
-/// Sound codes under another scheme; none of them is a sound of this game.
+/// Sound codes with no clip in this game.
 /// </summary>
 public enum SoundEvent
 {

@@ -1098,7 +1098,7 @@ public partial class UIManagerGameScene : _ConstData
 
 	#endregion
 
-	#region Character result of the other screens
+	#region Character result
 	// n_Preminum: 0 normal, 1 premium, 99 season
 	GachaKind GetGachaEnumCode(int preminum){
 		if (preminum == 1) {

@@ -547,9 +547,9 @@ public partial class UIManagerGameScene : _ConstData
 
 
 
-	#region Other screens' members
+	#region Applied character texts
 	//======================================================================================================================
-	// 캐릭터 선택 결과 (다른 화면용)
+	// 캐릭터 선택 결과
 	public UnityEngine.UI.Image imgBtnPlyerController;
 	public UnityEngine.UI.Text txt_Applyed_Minion;
 	public UnityEngine.UI.Text txt_Applyed_Minion_Add;

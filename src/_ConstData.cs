@@ -550,8 +550,8 @@ public class _ConstData : MonoBehaviour
     public const int AUDIO_EFFECT_REGARE                                            = 55129;
 
     /// <summary>
-    /// Codes of the screens from other games: scene build indexes, managed modes, top-bar and
-    /// water states, popup kinds and the camera size of the gacha.
+    /// Scene build indexes, managed modes, top-bar and water states, popup kinds and the camera
+    /// size of the gacha.
     /// </summary>
     public const int GAME_SETTING_SCENE                                             = 2;
     public const int MOVE_TO_TITLE_SCENE                                            = 1;
