@@ -50,7 +50,7 @@ public class MinionController : _ConstData {
 	/// Holds up to 40 stacked objects parented under this minion. A free slot is null, and slots
 	/// fill from index 0.
 	/// </summary>
-	public GameObject[] 	arrayAddMinions; // [SCANNER]
+	public GameObject[] 	arrayAddMinions;
 
 	public float 			rotationSpeed = 4.04f;
 
