@@ -433,8 +433,8 @@ public class MinionController : _ConstData {
 	#region CUR_GAME_STATE_PROCESS
 
 	/// <summary>
-	/// Minions move only in GAME_STATE_PLAY or GAME_STATE_STAGE_CLEAR. Types at or above TYPE_NOT_MOVE_OBJ
-	/// never run MinionProcess.
+	/// Minions move only in GAME_STATE_PLAY or GAME_STATE_STAGE_CLEAR. Types at or above
+	/// TYPE_NOT_MOVE_OBJ never run MinionProcess.
 	/// </summary>
 	void GameProcess()
 	{
